@@ -18,6 +18,8 @@ namespace dalvaLin.PrintersMonitor.Business.SnmpHelpers
     public static class SnmpHelper
     {
         private const int SnmpPort = 161;
+        // The v1 error status of an object the agent does not have.
+        private const int NoSuchName = 2;
 
         /// <summary>
         /// SNMP GET. Numbers come back as numbers, printable text as string, other octets as
@@ -26,8 +28,14 @@ namespace dalvaLin.PrintersMonitor.Business.SnmpHelpers
         /// </summary>
         public static object GetResponse(string oid, PrinterDevice printerDevice)
         {
-            SnmpVariable variable = CreateClient(printerDevice).Get(oid).First();
-            return ToValue(variable);
+            try
+            {
+                return ToValue(CreateClient(printerDevice).Get(oid).First());
+            }
+            catch (SnmpException e) when (e.ErrorStatus == NoSuchName)
+            {
+                return null;
+            }
         }
 
         /// <summary>
@@ -85,7 +93,7 @@ namespace dalvaLin.PrintersMonitor.Business.SnmpHelpers
             {
                 variable = CreateClient(printerDevice).GetNext(oid).First();
             }
-            catch (SnmpException e) when (e.ErrorStatus == 2)
+            catch (SnmpException e) when (e.ErrorStatus == NoSuchName)
             {
                 // SNMP v1 ends a walk with noSuchName.
                 oid = string.Empty;
