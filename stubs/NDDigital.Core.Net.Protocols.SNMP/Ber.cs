@@ -83,7 +83,7 @@ namespace NDDigital.Core.Net.Protocols.SNMP
 
             foreach (byte b in content.Skip(1))
             {
-                value = (value << 7) | (ulong)(b & 0x7F);
+                value = (value << 7) | (byte)(b & 0x7F);
 
                 if ((b & 0x80) == 0)
                 {
