@@ -1,6 +1,6 @@
 // Stand-in: replacement for the SNMP client library that the business library names
 // (NDDigital.Core.Net.Protocols.SNMP); no SNMP package is served here. It speaks real SNMP
-// (RFC 1157, RFC 3416) over UDP.
+// (RFC 1157, RFC 3416) over UDP; v3 in SnmpV3/UserSecurityModel.cs.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -18,6 +18,7 @@ namespace NDDigital.Core.Net.Protocols.SNMP
         internal const byte GetBulkRequestPdu = 0xA5;
 
         private static int _lastRequestId = Environment.TickCount & 0x7FFFFFF;
+        private SnmpV3.UserSecurityModel _userSecurityModel;
 
         public SnmpClient(IPEndPoint agent, SnmpVersion version, string community, int timeout, int retries)
         {
@@ -58,6 +59,12 @@ namespace NDDigital.Core.Net.Protocols.SNMP
 
         private IList<SnmpVariable> Request(SnmpVersion version, byte pduType, string[] oids, int nonRepeaters, int maxRepetitions)
         {
+            if (version == SnmpVersion.V3)
+            {
+                _userSecurityModel ??= new SnmpV3.UserSecurityModel(this);
+                return _userSecurityModel.Request(pduType, oids, nonRepeaters, maxRepetitions);
+            }
+
             int requestId = Interlocked.Increment(ref _lastRequestId);
             byte[] pdu = EncodePdu(pduType, requestId, nonRepeaters, maxRepetitions, oids);
             byte[] message = Ber.Tlv(Ber.Sequence, Ber.Concat(

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using NDDigital.Core.Net.Protocols.SNMP;
 using NDDigital.Core.Net.Protocols.SNMP.SnmpV3;
 using dalvaLin.PrintersMonitor.Business.Commons.Comunication;
@@ -139,6 +140,8 @@ namespace dalvaLin.PrintersMonitor.Business.SnmpHelpers
 
             if (entry.Version == SnmpVersion.V3)
             {
+                // A v3 printer is given SnmpV3WaitInterval milliseconds before each request.
+                Thread.Sleep(entry.SnmpV3WaitInterval);
                 client.Security = new SnmpV3Security
                 {
                     UserName = entry.UserReadV3,
