@@ -1,4 +1,3 @@
-using dalvaLin.PrintersMonitor.Business.Commons.Mibs;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.SharpModels;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.SharpModels.Engines;

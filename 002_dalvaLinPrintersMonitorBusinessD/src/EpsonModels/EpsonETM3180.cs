@@ -1,6 +1,5 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
-using dalvaLin.PrintersMonitor.Business.IO.Entities;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using System;
 

@@ -93,6 +93,9 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             string maker = printerDevice.Manufacturer.ToLower();
 
+            if (maker.Contains("epson")) return EpsonStatistics.GetEpsonInstance(printerDevice);
+            if (maker.Contains("sharp")) return SharpStatistics.GetSharpInstance(printerDevice);
+
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
