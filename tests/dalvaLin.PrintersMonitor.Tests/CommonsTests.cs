@@ -1,6 +1,7 @@
 using System.Reflection;
 using dalvaLin.PrintersMonitor.Business.Commons.Events;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
+using dalvaLin.PrintersMonitor.Business.Events.HtmlHelpers;
 using Xunit;
 
 namespace dalvaLin.PrintersMonitor.Tests
@@ -97,6 +98,21 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.Equal((200, 150, 75), (supply.MaxCapacity, supply.Level, supply.StatusRemain));
             supply.CalcStatusSupply(200, 150, true);
             Assert.Equal(25, supply.StatusRemain);
+        }
+
+        [Fact]
+        public void Page_values_are_the_numbers_right_of_their_labels()
+        {
+            var parser = new HtmlParser("<tr><td>A4</td><td>1.250</td></tr><tr><td>Duplex Total Page:</td><td>12</td></tr><td>a4 color</td><td>30</td>", true);
+            Assert.Equal("a41.250duplextotalpage:12a4color30", parser.Content);
+            Assert.True(parser.GetAllValuesAtRigthOf("a4"));
+            Assert.Equal(1280, parser.ValueBuffer);
+            Assert.False(new HtmlParser("<td>Letter</td>", false).GetAllValuesAtRigthOf("letter"));
+
+            var helper = new HtmlHelper { Content = "<h2>Printer</h2>Black 700 Total 1000<h2>Duplex</h2>Total 400" };
+            Assert.True(helper.GetValueAtRigthOf("total", new Walk("duplex")));
+            Assert.Equal(400, helper.ValueBuffer);
+            Assert.False(helper.GetValueAtRigthOf("black", new Walk("fax")));
         }
     }
 }
