@@ -24,21 +24,18 @@ namespace dalvaLin.PrinterDataCollector.Application.Features.Events
         private readonly IEventRepository _eventRepository;
         private readonly IRemoteLogger _remoteLogger;
         private readonly EventSettings _eventSettings;
-        private readonly MonitorationSettings _monitorationSettings;
 
         public DeviceEventsCollectorService(IPrinterService printerService,
             IPrinterCommunicationServiceFactory communicationServiceFactory,
             IEventRepository eventRepository,
             IRemoteLogger remoteLogger,
-            EventSettings eventSettings,
-            MonitorationSettings monitorationSettings)
+            EventSettings eventSettings)
         {
             _printerService = printerService;
             _communicationServiceFactory = communicationServiceFactory;
             _eventRepository = eventRepository;
             _remoteLogger = remoteLogger;
             _eventSettings = eventSettings;
-            _monitorationSettings = monitorationSettings;
         }
 
         /// <summary>
@@ -47,12 +44,6 @@ namespace dalvaLin.PrinterDataCollector.Application.Features.Events
         /// </summary>
         public Task DoEventCollectorAllPrinters(CancellationToken cancellationToken)
         {
-            if (!_monitorationSettings.IsEventsMonitorationEnabled)
-            {
-                _remoteLogger.Log("Events monitoration is off");
-                return Task.CompletedTask;
-            }
-
             foreach (KeyValuePair<int, PrinterDevice> printer in _printerService.GetPrintersToMonitor())
             {
                 if (cancellationToken.IsCancellationRequested)
