@@ -36,33 +36,33 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
             objCounter.Total = snmp.SnmpHelper.GetResponseInt32(this.OidGeneral, this._printerDevice);
             objCounter.Mono = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.3", this._printerDevice);
             objCounter.Color = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.2", this._printerDevice);
-            this.Statistic.AddCounter(this._printerDevice, objCounter);
+            Statistic.AddCounter(this._printerDevice, objCounter);
 
             //  Print by Size
             objCounter = new counter.Counter(counter.CounterType.Print);
             objCounter.Total = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.4", this._printerDevice);
             objCounter.Mono = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.6", this._printerDevice);
             objCounter.Color = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.5", this._printerDevice);
-            this.Statistic.AddCounter(this._printerDevice, objCounter);
+            Statistic.AddCounter(this._printerDevice, objCounter);
 
             //  # PrintCopy
             objCounter = new counter.Counter(counter.CounterType.Copy);
             objCounter.Total = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.12", this._printerDevice);
             objCounter.Mono = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.15", this._printerDevice);
             objCounter.Color = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.13", this._printerDevice);
-            this.Statistic.AddCounter(this._printerDevice, objCounter);
+            Statistic.AddCounter(this._printerDevice, objCounter);
 
             //  Print by Fax
             objCounter = new counter.Counter(counter.CounterType.Fax);
             // Fax and duplex only record a total; their mono and colour fields are left at
             // whatever the Counter constructor sets.
             objCounter.Total = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.18", this._printerDevice);
-            this.Statistic.AddCounter(this._printerDevice, objCounter);
+            Statistic.AddCounter(this._printerDevice, objCounter);
 
             //  Print by Duplex
             objCounter = new counter.Counter(counter.CounterType.Duplex);
             objCounter.Total = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.17", this._printerDevice);
-            this.Statistic.AddCounter(this._printerDevice, objCounter);
+            Statistic.AddCounter(this._printerDevice, objCounter);
 
         }
 

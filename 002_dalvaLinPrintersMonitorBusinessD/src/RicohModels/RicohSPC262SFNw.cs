@@ -165,7 +165,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
                 scanCounter.Color = 0;
             }
 
-            this.Statistic.AddCounter(this._printerDevice, scanCounter);
+            Statistic.AddCounter(this._printerDevice, scanCounter);
 
             //  Counter TotalDuplex
             indexStart = htmlCounters.ToLower().LastIndexOf("duplex"); // Get last ocurrency
@@ -184,7 +184,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
                 duplexCounter.Total = 0;
             }
 
-            this.Statistic.AddCounter(this._printerDevice, duplexCounter);
+            Statistic.AddCounter(this._printerDevice, duplexCounter);
         }
 
         /// <summary>

@@ -153,7 +153,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
                     item.Description = "Drum Black";
                     item.ColorantValue = "Black";
                     item.Type = supply.SupplyType.PhotoConductor;
-                    this.Statistic.AddSupply(_printerDevice, item);
+                    Statistic.AddSupply(_printerDevice, item);
                 }
             }
 
@@ -202,7 +202,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
                     item.Description = "Drum Color";
                     item.Type = supply.SupplyType.PhotoConductor;
                     item.ColorantValue = "NoApply";
-                    this.Statistic.AddSupply(_printerDevice, item);
+                    Statistic.AddSupply(_printerDevice, item);
                 }
             }
             catch
@@ -251,7 +251,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
                     item.Description = "Intermediate Transfer Unit";
                     item.Type = supply.SupplyType.TransferUnit;
                     item.ColorantValue = "NoApply";
-                    this.Statistic.AddSupply(_printerDevice, item);
+                    Statistic.AddSupply(_printerDevice, item);
                 }
             }
 
@@ -300,7 +300,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
                     item.Description = "Fuser Unit";
                     item.Type = supply.SupplyType.Fuser;
                     item.ColorantValue = "NoApply";
-                    this.Statistic.AddSupply(_printerDevice, item);
+                    Statistic.AddSupply(_printerDevice, item);
                 }
             }
 

@@ -34,7 +34,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
             // Colour is derived as total minus mono, e.g. 1500 total and 1200 mono gives 300
             // colour.
             objCounter.Color = objCounter.Total - objCounter.Mono;
-            this.Statistic.AddCounter(this._printerDevice, objCounter);
+            Statistic.AddCounter(this._printerDevice, objCounter);
 
             //  Print by Size
             objCounter = new counter.Counter(counter.CounterType.Print);
@@ -42,12 +42,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
             objCounter.Mono = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.14", this._printerDevice);
             // The print total is the sum of its parts, e.g. 300 colour and 1200 mono gives 1500.
             objCounter.Total = objCounter.Mono + objCounter.Color;
-            this.Statistic.AddCounter(this._printerDevice, objCounter);
+            Statistic.AddCounter(this._printerDevice, objCounter);
 
             //  Print by Duplex
             objCounter = new counter.Counter(counter.CounterType.Duplex);
             objCounter.Total = snmp.SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.367.3.2.1.2.19.5.1.9.23", this._printerDevice);
-            this.Statistic.AddCounter(this._printerDevice, objCounter);
+            Statistic.AddCounter(this._printerDevice, objCounter);
         }
 
         /// <summary>

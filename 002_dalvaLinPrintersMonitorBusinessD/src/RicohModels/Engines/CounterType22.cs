@@ -1,7 +1,6 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Events.HtmlHelpers;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
-using JalvaTec.Core.Net.Protocols.SNMP.Data;
 using System.Collections.Generic;
 using System;
 

@@ -1,6 +1,5 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
-using JalvaTec.Core.Net.Protocols.SNMP.Data;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.RicohModels.Engines
 {

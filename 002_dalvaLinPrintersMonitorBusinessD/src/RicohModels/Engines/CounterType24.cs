@@ -1,7 +1,6 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
-using JalvaTec.Core.Net.Protocols.SNMP.Data;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.RicohModels.Engines
 {

@@ -1,5 +1,4 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
-using JalvaTec.Core.Net.Protocols.SNMP.Data;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.RicohModels.Engines

@@ -93,6 +93,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             string maker = printerDevice.Manufacturer.ToLower();
 
+            if (maker.Contains("ricoh")) return RicohStatistics.GetRicohInstance(printerDevice);
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
