@@ -1,7 +1,6 @@
 using System;
 using System.Net.NetworkInformation;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.OceModels.Engines;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.OceModels.Advanced;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 

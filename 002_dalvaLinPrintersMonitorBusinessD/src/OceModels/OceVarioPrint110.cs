@@ -1,11 +1,7 @@
 using System;
 using System.Net.NetworkInformation;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.OceModels.Advanced;
-using dalvaLin.PrintersMonitor.Business.Commons.Serial;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.OceModels.Engines;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
-using dalvaLin.PrintersMonitor.Business.Commons.Msn2;
-using dalvaLin.PrintersMonitor.Business.Commons.Alert;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.OceModels

@@ -94,6 +94,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
             string maker = printerDevice.Manufacturer.ToLower();
 
             if (maker.Contains("ricoh")) return RicohStatistics.GetRicohInstance(printerDevice);
+            if (maker.Contains("canon")) return CanonStatistics.GetCanonInstance(printerDevice);
+            if (maker.Contains("oce") || maker.Contains("océ")) return OceStatistics.GetOceInstance(printerDevice);
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
