@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
-using dalvaLin.PrintersMonitor.Exceptions;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.EPrintersKit;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.XeroxModels.Interfaces;
-using Bravivio.Utils.Kernel;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.XeroxModels
 {
@@ -18,38 +15,37 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
     {
 
         /// <summary>
-        /// This assigns the static printerDevice shared by all instances. The latest construction
-        /// decides which device every call reads.
+        /// This sets the device that this instance reads.
         /// </summary>
         public XeroxColorQube8580DN(PrinterDevice printerDevice)
         {
-            XeroxColorQube8580DN.printerDevice = printerDevice;
+            this.printerDevice = printerDevice;
         }
 
 
         public override void GetIsColor()
         {
-            XeroxColorQube8580DN.printerDevice.IsColor = true;
+            this.printerDevice.IsColor = true;
         }
 
         public override void GetIsDuplex()
         {
-            XeroxColorQube8580DN.printerDevice.IsDuplex = true;
+            this.printerDevice.IsDuplex = true;
         }
 
         public override void GetIsFax()
         {
-            XeroxColorQube8580DN.printerDevice.IsFax = false;
+            this.printerDevice.IsFax = false;
         }
 
         public override void GetIsScan()
         {
-            XeroxColorQube8580DN.printerDevice.IsScan = false;
+            this.printerDevice.IsScan = false;
         }
 
         public override void GetIsCopier()
         {
-            XeroxColorQube8580DN.printerDevice.IsCopier = false;
+            this.printerDevice.IsCopier = false;
         }
 
         /// <summary>

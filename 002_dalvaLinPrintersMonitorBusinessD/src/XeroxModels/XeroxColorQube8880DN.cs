@@ -1,13 +1,8 @@
 using System;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
-using dalvaLin.PrintersMonitor.Exceptions;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.EPrintersKit;
-using Bravivio.Utils.Kernel;
-using ProtocolSnmp.Net.V3;
-using ProtocolSnmp.Net.Enum;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.XeroxModels
 {
@@ -20,7 +15,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 
         public XeroxColorQube8880DN(PrinterDevice printerDevice)
         {
-            XeroxColorQube8880DN.printerDevice = printerDevice;
+            this.printerDevice = printerDevice;
         }
         /// <summary>
         /// Each section is labelled and separated by "¬". Values are used as returned, without the

@@ -15,11 +15,11 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
     {
 
         /// <summary>
-        /// This assigns the static printerDevice that all instances share.
+        /// This sets the device that this instance reads.
         /// </summary>
         public XeroxColorQube8900S(PrinterDevice printerDevice)
         {
-            XeroxColorQube8900S.printerDevice = printerDevice;
+            this.printerDevice = printerDevice;
         }
 
         /// <summary>

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
-using dalvaLin.PrintersMonitor.Exceptions;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.EPrintersKit;
-using Bravivio.Utils.Kernel;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.XeroxModels.Interfaces;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.XeroxModels
@@ -18,12 +15,11 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
     {
         
         /// <summary>
-        /// printerDevice is assigned through the type name, so it is a static field. Creating
-        /// another instance replaces the device that every instance reads from.
+        /// This sets the device that this instance reads.
         /// </summary>
         public XeroxColorqube8570dn(PrinterDevice printerDevice)
         {
-            XeroxColorqube8570dn.printerDevice = printerDevice;
+            this.printerDevice = printerDevice;
         }
         
 

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
-using dalvaLin.PrintersMonitor.Exceptions;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.EPrintersKit;
-using Bravivio.Utils.Kernel;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.XeroxModels.Interfaces;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.XeroxModels
@@ -18,11 +15,11 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
     {
 
         /// <summary>
-        /// This sets the static printerDevice that all instances share.
+        /// This sets the device that this instance reads.
         /// </summary>
         public XeroxColorqube8870(PrinterDevice printerDevice)
         {
-            XeroxColorqube8870.printerDevice = printerDevice;
+            this.printerDevice = printerDevice;
         }        
 
         public override void LoadCountersList()

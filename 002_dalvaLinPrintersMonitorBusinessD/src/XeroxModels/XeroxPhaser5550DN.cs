@@ -2,8 +2,7 @@ using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
-using dalvaLin.PrintersMonitor.Business.Commons.Messages;
-using JalvaTec.Core.Net.Protocols.SNMP.SnmpV3;
+using NDDigital.Core.Net.Protocols.SNMP.SnmpV3;
 using System;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.XeroxModels

@@ -22,28 +22,28 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
         {
             var total = new Counter(CounterType.General);
             total.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.1.20.1", this.device);
-            this.Statistic.AddCounter(this.device, total);
+            Statistic.AddCounter(this.device, total);
 
             var print = new Counter(CounterType.Print);
             print.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.1.20.7", this.device);
             print.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.1.20.29", this.device);
             // Total is computed from the two parts rather than read from the device.
             print.Total = print.Mono + print.Color;
-            this.Statistic.AddCounter(this.device, print);
+            Statistic.AddCounter(this.device, print);
 
             var copy = new Counter(CounterType.Copy);
             copy.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.103.20.3", this.device);
             copy.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.103.20.25", this.device);
             copy.Total = copy.Mono + copy.Color;
-            this.Statistic.AddCounter(this.device, copy);
+            Statistic.AddCounter(this.device, copy);
 
             var faxReceived = new Counter(CounterType.FaxReceived);
             faxReceived.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.1.20.71", this.device);
-            this.Statistic.AddCounter(this.device, faxReceived);
+            Statistic.AddCounter(this.device, faxReceived);
 
             var faxSent = new Counter(CounterType.FaxSent);
             faxSent.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.104.20.13", this.device);
-            this.Statistic.AddCounter(this.device, faxSent);
+            Statistic.AddCounter(this.device, faxSent);
 
             var A3Counter = new Counter(CounterType.A3);
             A3Counter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.1.20.44", this.device);
@@ -53,7 +53,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 
             A3Counter.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.1.20.44", this.device);
             A3Counter.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.1.20.43", device);            
-            this.Statistic.AddCounter(this.device, A3Counter);
+            Statistic.AddCounter(this.device, A3Counter);
 
 
             var A4Counter = new Counter(CounterType.A4);
@@ -62,7 +62,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
             // counter tree.
             A4Counter.Total = A4Counter.Total + SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.103.20.4", this.device);
             A4Counter.Total = A4Counter.Total + SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.253.8.53.13.2.1.6.104.20.15", this.device);
-            this.Statistic.AddCounter(this.device, A4Counter);
+            Statistic.AddCounter(this.device, A4Counter);
         }
 
         private string GetColorantValue(string lexColorValue)
@@ -184,7 +184,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                 if (lo_supply.Description.Length == 0)
                     break;
 
-                this.Statistic.AddSupply(this.device, lo_supply);
+                Statistic.AddSupply(this.device, lo_supply);
             }
 
             // Runs over every supply held by the device, not only the ones added by the walk

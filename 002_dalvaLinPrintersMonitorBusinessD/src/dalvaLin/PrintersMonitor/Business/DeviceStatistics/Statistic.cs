@@ -96,6 +96,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
             if (maker.Contains("ricoh")) return RicohStatistics.GetRicohInstance(printerDevice);
             if (maker.Contains("canon")) return CanonStatistics.GetCanonInstance(printerDevice);
             if (maker.Contains("oce") || maker.Contains("océ")) return OceStatistics.GetOceInstance(printerDevice);
+            if (maker.Contains("xerox")) return XeroxStatistics.GetXeroxInstance(printerDevice);
+            if (maker.Contains("fuji")) return FujiFilmStatistics.GetFujiFilmInstance(printerDevice);
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
