@@ -98,6 +98,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
             if (maker.Contains("oce") || maker.Contains("océ")) return OceStatistics.GetOceInstance(printerDevice);
             if (maker.Contains("xerox")) return XeroxStatistics.GetXeroxInstance(printerDevice);
             if (maker.Contains("fuji")) return FujiFilmStatistics.GetFujiFilmInstance(printerDevice);
+
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
