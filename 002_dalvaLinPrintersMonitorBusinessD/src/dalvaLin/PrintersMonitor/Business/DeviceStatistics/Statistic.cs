@@ -95,6 +95,11 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             if (maker.Contains("epson")) return EpsonStatistics.GetEpsonInstance(printerDevice);
             if (maker.Contains("sharp")) return SharpStatistics.GetSharpInstance(printerDevice);
+            if (maker.Contains("ricoh")) return RicohStatistics.GetRicohInstance(printerDevice);
+            if (maker.Contains("canon")) return CanonStatistics.GetCanonInstance(printerDevice);
+            if (maker.Contains("oce") || maker.Contains("océ")) return OceStatistics.GetOceInstance(printerDevice);
+            if (maker.Contains("xerox")) return XeroxStatistics.GetXeroxInstance(printerDevice);
+            if (maker.Contains("fuji")) return FujiFilmStatistics.GetFujiFilmInstance(printerDevice);
 
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
