@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using dalvaLin.PrintersMonitor.Business.Commons.CartridgeDetails;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
@@ -156,7 +155,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
 
             var p = new Counter(CounterType.Print);
             p.Mono = p.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.1", _printerDevice);
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, p);
+            Statistic.AddCounter(_printerDevice, p);
 
             var d = new Counter(CounterType.Duplex);
             int d1 = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.5", _printerDevice);
@@ -164,19 +163,19 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             // Duplex is the sum of two device counters, for example 120 + 30 gives 150; int
             // addition wraps silently on overflow.
             d.Mono = d.Total = d1 + d2;
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, d);
+            Statistic.AddCounter(_printerDevice, d);
 
             var scanToADFSimplex = new Counter(CounterType.ScanToADFSimplex);
             scanToADFSimplex.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.1", _printerDevice);
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, scanToADFSimplex);
+            Statistic.AddCounter(_printerDevice, scanToADFSimplex);
 
             var scanToFlatbed = new Counter(CounterType.ScanToFlatbed);
             scanToFlatbed.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.2", _printerDevice);
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, scanToFlatbed);
+            Statistic.AddCounter(_printerDevice, scanToFlatbed);
 
             var scanToADFDuplex = new Counter(CounterType.ScanToADFDuplex);
             scanToADFDuplex.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.3", _printerDevice);
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, scanToADFDuplex);
+            Statistic.AddCounter(_printerDevice, scanToADFDuplex);
         }
     }
 }

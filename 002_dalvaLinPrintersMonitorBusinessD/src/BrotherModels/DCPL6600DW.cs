@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using dalvaLin.PrintersMonitor.Business.Commons.CartridgeDetails;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
@@ -52,7 +51,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             // OidGeneral comes from the base class; every other OID in this method is written out
             // in full here.
             generalCounter.Total = SnmpHelper.GetResponseInt32(OidGeneral, _printerDevice);
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, generalCounter);
+            Statistic.AddCounter(_printerDevice, generalCounter);
 
             var scanCounter = new Counter(CounterType.Scan);
             // The scan total sums the three scan-source counters that the other model reports
@@ -60,29 +59,29 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             scanCounter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.1", _printerDevice);
             scanCounter.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.2", _printerDevice);
             scanCounter.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.3", _printerDevice);
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, scanCounter);
+            Statistic.AddCounter(_printerDevice, scanCounter);
 
             var printCounter = new Counter(CounterType.Print);
             printCounter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.1", _printerDevice);
             printCounter.Mono = printCounter.Total;
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, printCounter);
+            Statistic.AddCounter(_printerDevice, printCounter);
 
             var copyCounter = new Counter(CounterType.Copy);
             copyCounter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.2", _printerDevice);
             copyCounter.Mono = copyCounter.Total;
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, copyCounter);
+            Statistic.AddCounter(_printerDevice, copyCounter);
 
 
             var faxCounter = new Counter(CounterType.Fax);
             faxCounter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.3", _printerDevice);
             faxCounter.Mono = faxCounter.Total;
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, faxCounter);
+            Statistic.AddCounter(_printerDevice, faxCounter);
 
 
             var otherCounter = new Counter(CounterType.Other);
             otherCounter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.4", _printerDevice);
             otherCounter.Mono = otherCounter.Total;
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, otherCounter);
+            Statistic.AddCounter(_printerDevice, otherCounter);
 
 
 
@@ -94,7 +93,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             duplexCounter.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.7", _printerDevice);
             duplexCounter.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.8", _printerDevice);
             duplexCounter.Mono = duplexCounter.Total;
-            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, duplexCounter);
+            Statistic.AddCounter(_printerDevice, duplexCounter);
 
             // The paper-size table is probed from row 1 upward until a row returns an empty value,
             // so index ends one past the last filled row.
@@ -129,7 +128,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 UnknownPaperCounter.Mono = UnknownPaperCounter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, UnknownPaperCounter);
+                            Statistic.AddCounter(_printerDevice, UnknownPaperCounter);
                             break;
                         case 26:
                         case 893:
@@ -142,7 +141,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             }
                             // If two rows map to the same size, AddCounter is called twice for
                             // that type, and how the two are combined depends on AddCounter.
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, A4Counter);
+                            Statistic.AddCounter(_printerDevice, A4Counter);
                             break;
                         case 898:
                             var A4_LetterCounter = new Counter(CounterType.A4_Letter);
@@ -151,7 +150,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 A4_LetterCounter.Mono = A4_LetterCounter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, A4_LetterCounter);
+                            Statistic.AddCounter(_printerDevice, A4_LetterCounter);
                             break;
                         case 27:
                             var A3Counter = new Counter(CounterType.A3);
@@ -160,7 +159,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 A3Counter.Mono = A3Counter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, A3Counter);
+                            Statistic.AddCounter(_printerDevice, A3Counter);
                             break;
                         case 25:
                         case 910:
@@ -170,7 +169,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 A5Counter.Mono = A5Counter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, A5Counter);
+                            Statistic.AddCounter(_printerDevice, A5Counter);
                             break;
                         case 46:
                             var B4Counter = new Counter(CounterType.B4);
@@ -179,7 +178,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 B4Counter.Mono = B4Counter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, B4Counter);
+                            Statistic.AddCounter(_printerDevice, B4Counter);
                             break;
                         case 45:
                         case 100:
@@ -190,7 +189,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 B5Counter.Mono = B5Counter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, B5Counter);
+                            Statistic.AddCounter(_printerDevice, B5Counter);
                             break;
                         case 890:
                             var LedgerCounter = new Counter(CounterType.Ledger);
@@ -201,7 +200,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 LedgerCounter.Mono = LedgerCounter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, LedgerCounter);
+                            Statistic.AddCounter(_printerDevice, LedgerCounter);
                             break;
                         case 891:
                             var A3AndBiggerSizesCounter = new Counter(CounterType.A3AndBiggerSizes);
@@ -210,7 +209,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 A3AndBiggerSizesCounter.Mono = A3AndBiggerSizesCounter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, A3AndBiggerSizesCounter);
+                            Statistic.AddCounter(_printerDevice, A3AndBiggerSizesCounter);
                             break;
                         case 2:
                         case 892:
@@ -220,7 +219,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 LetterCounter.Mono = LetterCounter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, LetterCounter);
+                            Statistic.AddCounter(_printerDevice, LetterCounter);
                             break;
                         case 3:
                         case 909:
@@ -230,7 +229,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 LegalCounter.Mono = LegalCounter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, LegalCounter);
+                            Statistic.AddCounter(_printerDevice, LegalCounter);
                             break;
                         case 1:
                         case 895:
@@ -240,7 +239,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 ExecutiveCounter.Mono = ExecutiveCounter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, ExecutiveCounter);
+                            Statistic.AddCounter(_printerDevice, ExecutiveCounter);
                             break;
                         case 903:
                             var FolioCounter = new Counter(CounterType.Folio);
@@ -249,7 +248,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                             {
                                 FolioCounter.Mono = FolioCounter.Total;
                             }
-                            dalvaLin.PrintersMonitor.Business.Commons.Counters.Statistic.AddCounter(_printerDevice, FolioCounter);
+                            Statistic.AddCounter(_printerDevice, FolioCounter);
                             break;
                         default:
                             break;

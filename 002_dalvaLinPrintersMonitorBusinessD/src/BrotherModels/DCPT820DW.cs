@@ -1,5 +1,4 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
-using dalvaLin.PrintersMonitor.Business.Commons.Exceptions;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.BrotherModels.Engines;

@@ -8,7 +8,6 @@ using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using dalvaLin.PrintersMonitor.Business.Commons.Exceptions;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.BrotherModels
 {

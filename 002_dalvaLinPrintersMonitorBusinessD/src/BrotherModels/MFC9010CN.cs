@@ -57,7 +57,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             // The overall total uses the OidGeneral inherited from the base class, while every
             // other counter here uses a model-specific OID.
             counterTotal.Total = SnmpHelper.GetResponseInt32(this.OidGeneral, this.PrinterDevice);
-            this.Statistic.AddCounter(this.PrinterDevice, counterTotal);
+            Statistic.AddCounter(this.PrinterDevice, counterTotal);
 
             // Number of copies
             var counterCopy = new Counter(CounterType.Copy);
@@ -73,7 +73,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             counterScan.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.1", this.PrinterDevice);
             counterScan.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.2", PrinterDevice);
             counterScan.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.3", PrinterDevice);
-            this.Statistic.AddCounter(this.PrinterDevice, counterScan);
+            Statistic.AddCounter(this.PrinterDevice, counterScan);
 
             // Number of faxes
             var counterFax = new Counter(CounterType.Fax);
@@ -82,14 +82,14 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             counterFax.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.7", this.PrinterDevice);
             counterFax.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.9", this.PrinterDevice);
             counterFax.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.8", this.PrinterDevice);
-            this.Statistic.AddCounter(this.PrinterDevice, counterFax);
+            Statistic.AddCounter(this.PrinterDevice, counterFax);
 
             // Printed
             var counterPrinted = new Counter(CounterType.Print);
             counterPrinted.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.1", this.PrinterDevice);
             counterPrinted.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.3", this.PrinterDevice);
             counterPrinted.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.2", this.PrinterDevice);
-            this.Statistic.AddCounter(this.PrinterDevice, counterPrinted);
+            Statistic.AddCounter(this.PrinterDevice, counterPrinted);
 
             // paperSizeTablePosition ends one past the last row that answered, and it becomes the
             // exclusive upper bound of the for loop below.
@@ -134,7 +134,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterUnknowPaperSize.Mono = counterUnknowPaperSize.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterUnknowPaperSize);
+                            Statistic.AddCounter(this.PrinterDevice, counterUnknowPaperSize);
                             break;
                         // If the device reports more than one row that maps to the same type,
                         // AddCounter is called once for each row. How those duplicates combine
@@ -151,7 +151,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterA4.Mono = counterA4.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterA4);
+                            Statistic.AddCounter(this.PrinterDevice, counterA4);
                             break;
                         case 898: // A4_LETTER
                             Counter counterA4_Letter = new(CounterType.A4_Letter);
@@ -163,7 +163,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterA4_Letter.Mono = counterA4_Letter.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterA4_Letter);
+                            Statistic.AddCounter(this.PrinterDevice, counterA4_Letter);
                             break;
                         case 27: // A3
                             Counter counterA3 = new(CounterType.A3);
@@ -175,7 +175,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterA3.Mono = counterA3.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterA3);
+                            Statistic.AddCounter(this.PrinterDevice, counterA3);
                             break;
                         case 25: // A5
                         case 910: // A5 - Short Edge
@@ -188,7 +188,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterA5.Mono = counterA5.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterA5);
+                            Statistic.AddCounter(this.PrinterDevice, counterA5);
                             break;
                         case 46: // B4
                             Counter counterB4 = new(CounterType.B4);
@@ -200,7 +200,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterB4.Mono = counterB4.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterB4);
+                            Statistic.AddCounter(this.PrinterDevice, counterB4);
                             break;
                         case 100: // B5 -195 x 267
                         case 45: // B5
@@ -214,7 +214,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterB5.Mono = counterB5.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterB5);
+                            Statistic.AddCounter(this.PrinterDevice, counterB5);
                             break;
                         case 890: // LEDGER
                             Counter counterLedger = new(CounterType.Ledger);
@@ -228,7 +228,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterLedger.Mono = counterLedger.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterLedger);
+                            Statistic.AddCounter(this.PrinterDevice, counterLedger);
                             break;
                         case 891: // LEDGER
                             Counter counterA3AndBiggerSizes = new(CounterType.A3AndBiggerSizes);
@@ -240,7 +240,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterA3AndBiggerSizes.Mono = counterA3AndBiggerSizes.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterA3AndBiggerSizes);
+                            Statistic.AddCounter(this.PrinterDevice, counterA3AndBiggerSizes);
                             break;
                         case 2: // LETTER
                         case 892: // LETTERSMALL
@@ -253,7 +253,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterLetter.Mono = counterLetter.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterLetter);
+                            Statistic.AddCounter(this.PrinterDevice, counterLetter);
                             break;
                         case 3: // LEGAL
                         case 909: // LEGAL
@@ -266,7 +266,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterLegal.Mono = counterLegal.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterLegal);
+                            Statistic.AddCounter(this.PrinterDevice, counterLegal);
                             break;
                         case 1: // EXEC
                         case 895: // EXEC
@@ -279,7 +279,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterExec.Mono = counterExec.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterExec);
+                            Statistic.AddCounter(this.PrinterDevice, counterExec);
                             break;
                         case 903: //FOLIO
                             Counter counterFolio = new(CounterType.Folio);
@@ -291,7 +291,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterFolio.Mono = counterFolio.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterFolio);
+                            Statistic.AddCounter(this.PrinterDevice, counterFolio);
                             break;
                     }
                 }

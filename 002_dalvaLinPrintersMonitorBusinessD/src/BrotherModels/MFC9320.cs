@@ -50,7 +50,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             // The overall total uses the inherited OidGeneral. The other counters read
             // model-specific table rows.
             counterTotal.Total = SnmpHelper.GetResponseInt32(this.OidGeneral, this.PrinterDevice);
-            this.Statistic.AddCounter(this.PrinterDevice, counterTotal);
+            Statistic.AddCounter(this.PrinterDevice, counterTotal);
 
             // Number of copies
             var counterCopy = new Counter(CounterType.Copy);
@@ -66,14 +66,14 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             counterScan.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.1", this.PrinterDevice);
             counterScan.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.2", PrinterDevice);
             counterScan.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.3", PrinterDevice);
-            this.Statistic.AddCounter(this.PrinterDevice, counterScan);
+            Statistic.AddCounter(this.PrinterDevice, counterScan);
 
             // Number of faxes
             var counterFax = new Counter(CounterType.FaxReceived);
             counterFax.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.7", this.PrinterDevice);
             counterFax.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.8", this.PrinterDevice);
             counterFax.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.9", this.PrinterDevice);
-            this.Statistic.AddCounter(this.PrinterDevice, counterFax);
+            Statistic.AddCounter(this.PrinterDevice, counterFax);
 
             // Printed
             var counterPrinted = new Counter(CounterType.Print);
@@ -127,7 +127,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterUnknowPaperSize.Mono = counterUnknowPaperSize.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterUnknowPaperSize);
+                            Statistic.AddCounter(this.PrinterDevice, counterUnknowPaperSize);
                             break;
                         // Several device codes share one CounterType. If more than one matching
                         // row exists, each row triggers its own AddCounter call.
@@ -143,7 +143,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterA4.Mono = counterA4.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterA4);
+                            Statistic.AddCounter(this.PrinterDevice, counterA4);
                             break;
                         case 898: // A4_LETTER
                             Counter counterA4_Letter = new(CounterType.A4_Letter);
@@ -155,7 +155,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterA4_Letter.Mono = counterA4_Letter.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterA4_Letter);
+                            Statistic.AddCounter(this.PrinterDevice, counterA4_Letter);
                             break;
                         case 27: // A3
                             Counter counterA3 = new(CounterType.A3);
@@ -167,7 +167,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterA3.Mono = counterA3.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterA3);
+                            Statistic.AddCounter(this.PrinterDevice, counterA3);
                             break;
                         case 25: // A5
                         case 910: // A5 - Short Edge
@@ -180,7 +180,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterA5.Mono = counterA5.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterA5);
+                            Statistic.AddCounter(this.PrinterDevice, counterA5);
                             break;
                         case 46: // B4
                             Counter counterB4 = new(CounterType.B4);
@@ -192,7 +192,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterB4.Mono = counterB4.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterB4);
+                            Statistic.AddCounter(this.PrinterDevice, counterB4);
                             break;
                         case 100: // B5 -195 x 267
                         case 45: // B5
@@ -206,7 +206,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterB5.Mono = counterB5.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterB5);
+                            Statistic.AddCounter(this.PrinterDevice, counterB5);
                             break;
                         case 890: // LEDGER
 
@@ -221,7 +221,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterLedger.Mono = counterLedger.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterLedger);
+                            Statistic.AddCounter(this.PrinterDevice, counterLedger);
                             break;
                         case 891: // LEDGER
                             Counter counterA3AndBiggerSizes = new(CounterType.A3AndBiggerSizes);
@@ -233,7 +233,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterA3AndBiggerSizes.Mono = counterA3AndBiggerSizes.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterA3AndBiggerSizes);
+                            Statistic.AddCounter(this.PrinterDevice, counterA3AndBiggerSizes);
                             break;
                         case 2: // LETTER
                         case 892: // LETTERSMALL
@@ -246,7 +246,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterLetter.Mono = counterLetter.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterLetter);
+                            Statistic.AddCounter(this.PrinterDevice, counterLetter);
                             break;
                         case 3: // LEGAL
                         case 909: // LEGAL
@@ -259,7 +259,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterLegal.Mono = counterLegal.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterLegal);
+                            Statistic.AddCounter(this.PrinterDevice, counterLegal);
                             break;
                         case 1: // EXEC
                         case 895: // EXEC
@@ -272,7 +272,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterExec.Mono = counterExec.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterExec);
+                            Statistic.AddCounter(this.PrinterDevice, counterExec);
                             break;
                         case 903: //FOLIO
 
@@ -285,7 +285,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                                 counterFolio.Mono = counterFolio.Total;
                             }
 
-                            this.Statistic.AddCounter(this.PrinterDevice, counterFolio);
+                            Statistic.AddCounter(this.PrinterDevice, counterFolio);
                             break;
                     }
                 }

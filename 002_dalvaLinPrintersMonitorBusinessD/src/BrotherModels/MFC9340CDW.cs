@@ -5,12 +5,9 @@ using System.Net.NetworkInformation;
 using System.Linq;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
-using dalvaLin.PrintersMonitor.Business.Commons.ErrorStatus;
-using dalvaLin.PrintersMonitor.Business.Commons.ErrorStatus.Errors;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.BrotherModels.Engines;
 using System.Security.Cryptography.X509Certificates;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Generic;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.BrotherModels
 {

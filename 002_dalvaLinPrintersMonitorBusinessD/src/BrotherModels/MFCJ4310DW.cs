@@ -1,8 +1,6 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
-using dalvaLin.PrintersMonitor.Business.SharedKernel.MibOid;
-using dalvaLin.PrintersMonitor.Business.SharedKernel.MibOid.Prime;
 using NDDigital.Core.Net.Protocols.SNMP;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using System;

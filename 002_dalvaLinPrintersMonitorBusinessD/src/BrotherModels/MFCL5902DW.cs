@@ -2,7 +2,6 @@ using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.BrotherModels.Engines;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.BrotherStatistics.Engines;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
-using dalvaLin.PrintersMonitor.Business.Commons.General;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 

@@ -1,5 +1,3 @@
-using dalvaLin.PrintersMonitor.Business.Application;
-using dalvaLin.PrintersMonitor.Business.Commons.Database;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 

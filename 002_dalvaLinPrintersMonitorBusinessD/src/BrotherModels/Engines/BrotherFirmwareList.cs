@@ -1,7 +1,4 @@
-using dalvaLin.PrintersMonitor.Business.Application;
-using dalvaLin.PrintersMonitor.Business.Commons.Database;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
-using dalvaLin.PrintersMonitor.Business.Commons.Snmp;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.BrotherModels.Engines

@@ -93,6 +93,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             string maker = printerDevice.Manufacturer.ToLower();
 
+            if (maker.Contains("brother")) return BrotherStatistics.GetBrotherInstance(printerDevice);
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
