@@ -9,8 +9,6 @@ using Bravivio.dalvaLin.PrintersMonitor.Business.Commons.Exceptions;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers;
 using dalvaLin.PrintersMonitor.Business.Events.HtmlHelpers;
-using dalvaLin.PrintersMonitor.Business.Events.HtmlParsers;
-using dalvaLin.PrintersMonitor.Business.Helpers.SNMP;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.OkidataModels
 {

@@ -94,6 +94,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
             string maker = printerDevice.Manufacturer.ToLower();
 
             if (maker.Contains("brother")) return BrotherStatistics.GetBrotherInstance(printerDevice);
+            if (maker.Contains("oki")) return OkidataStatistics.GetOkidataInstance(printerDevice);
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
