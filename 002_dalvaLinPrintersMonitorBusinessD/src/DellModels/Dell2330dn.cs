@@ -20,7 +20,7 @@ public class Dell2330dn : DellStatistics
         total.Total = SnmpHelper.GetResponseInt32(OidGeneral, Printer);
         // The entire total is recorded as mono, and Color is left at its default.
         total.Mono = total.Total;
-        this.Statistic.AddCounter(Printer, total);
+        Statistic.AddCounter(Printer, total);
     }
 
     public override void LoadSuppliesList()

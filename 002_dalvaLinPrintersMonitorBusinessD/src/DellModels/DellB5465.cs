@@ -1,8 +1,6 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.LexmarkModels;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.LexmarkModels.Engines;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.LexmarkModels.ModelsPageCount;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.LexmarkModels.ModelsTonerAndPhoto;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Interfaces;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 

@@ -1,7 +1,6 @@
 using dalvaLin.PrintersMonitor.Business.Commons;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
-using dalvaLin.PrintersMonitor.Business.Events;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using System;
 using System.Collections.Generic;

@@ -95,6 +95,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             if (maker.Contains("brother")) return BrotherStatistics.GetBrotherInstance(printerDevice);
             if (maker.Contains("oki")) return OkidataStatistics.GetOkidataInstance(printerDevice);
+            if (maker.Contains("lexmark")) return LexmarkStatistics.GetLexmarkInstance(printerDevice);
+            if (maker.Contains("dell")) return DellStatistics.GetDellInstance(printerDevice);
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
