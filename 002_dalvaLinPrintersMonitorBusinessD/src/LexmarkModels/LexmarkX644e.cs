@@ -9,7 +9,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
     {
         public LexmarkX644e(PrinterDevice printerDevice)
         {
-            printerDevice = printerDevice;
+            this.printerDevice = printerDevice;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
     {
         public LexmarkGetPrivateSupplies(PrinterDevice printerDevice)
         {
-            printerDevice = printerDevice;
+            this.printerDevice = printerDevice;
         }
     }
 }

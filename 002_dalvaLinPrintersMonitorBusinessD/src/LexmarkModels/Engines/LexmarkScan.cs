@@ -10,7 +10,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
     {
         public LexmarkScan(PrinterDevice printerDevice)
         {
-            printerDevice = printerDevice;
+            this.printerDevice = printerDevice;
         }
     }
 }
