@@ -93,10 +93,13 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             string maker = printerDevice.Manufacturer.ToLower();
 
+            if (maker.Contains("epson")) return EpsonStatistics.GetEpsonInstance(printerDevice);
+            if (maker.Contains("sharp")) return SharpStatistics.GetSharpInstance(printerDevice);
             if (maker.Contains("brother")) return BrotherStatistics.GetBrotherInstance(printerDevice);
             if (maker.Contains("oki")) return OkidataStatistics.GetOkidataInstance(printerDevice);
             if (maker.Contains("lexmark")) return LexmarkStatistics.GetLexmarkInstance(printerDevice);
             if (maker.Contains("dell")) return DellStatistics.GetDellInstance(printerDevice);
+
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
