@@ -100,6 +100,10 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
             if (maker.Contains("oce") || maker.Contains("océ")) return OceStatistics.GetOceInstance(printerDevice);
             if (maker.Contains("xerox")) return XeroxStatistics.GetXeroxInstance(printerDevice);
             if (maker.Contains("fuji")) return FujiFilmStatistics.GetFujiFilmInstance(printerDevice);
+            if (maker.Contains("brother")) return BrotherStatistics.GetBrotherInstance(printerDevice);
+            if (maker.Contains("oki")) return OkidataStatistics.GetOkidataInstance(printerDevice);
+            if (maker.Contains("lexmark")) return LexmarkStatistics.GetLexmarkInstance(printerDevice);
+            if (maker.Contains("dell")) return DellStatistics.GetDellInstance(printerDevice);
 
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
