@@ -30,12 +30,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             {
                 counter.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.4.1.2.6.0", mPrinterDevice);
             }
-            this.Statistic.AddCounter(mPrinterDevice, counter);
+            Statistic.AddCounter(mPrinterDevice, counter);
 
             // The duplex counter fills only Total; mono and colour are left unset.
             Commons.Counters.Counter counterDuplex = new Commons.Counters.Counter(Commons.Counters.CounterType.Duplex);
             counterDuplex.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.4.1.2.22.0", mPrinterDevice);
-            this.Statistic.AddCounter(mPrinterDevice, counterDuplex);
+            Statistic.AddCounter(mPrinterDevice, counterDuplex);
         }
 
         public override void LoadSuppliesList()

@@ -3,7 +3,6 @@ using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Engines;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
-using NDDigital.Core.Net.Protocols.SNMP.Exceptions;
 using System.Collections.Generic;
 using System.Net.NetworkInformation;
 

@@ -6,12 +6,9 @@ using dalvaLin.PrintersMonitor.Business.Commons;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
-using dalvaLin.PrintersMonitor.Business.Commons.Models;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
-using dalvaLin.PrintersMonitor.Business.Commons.Alerts;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Engines;
 
-using ndd.SharedKernel.Exceptions;
 using APS_SNMP = NDDigital.Core.Net.Protocols.SNMP;
 using System;
 using System.Collections.Generic;

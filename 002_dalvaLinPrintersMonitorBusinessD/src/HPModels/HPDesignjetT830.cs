@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml;
-using dalvaLin.PrintersMonitor.Business.Commons.Common;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;

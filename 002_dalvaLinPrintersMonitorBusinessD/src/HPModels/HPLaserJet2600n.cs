@@ -7,7 +7,6 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
     using dalvaLin.PrintersMonitor.Business.Commons.Printer;
     using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
     using dalvaLin.PrintersMonitor.Business.Events.HtmlHelpers;
-    using ndd.SharedKernel.Exceptions;
 
     /// <summary>
     /// Realiza toda a parte de busca de informações no equipamento, como

@@ -1,6 +1,5 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Statistics;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Helpers;
 using System;
 using System.Xml;

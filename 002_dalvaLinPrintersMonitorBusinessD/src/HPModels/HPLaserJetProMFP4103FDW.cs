@@ -1,11 +1,9 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Statistics;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Helpers;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Engines;
 using System.Xml;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
-using dalvaLin.PrintersMonitor.Business.ExtensionMethods;
 
 namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels
     {

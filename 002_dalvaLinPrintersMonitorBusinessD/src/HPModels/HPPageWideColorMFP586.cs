@@ -137,7 +137,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             #region General Counters
             Counter pageCountersGeneral = new Counter(CounterType.General);
             pageCountersGeneral.Total = SnmpHelper.GetResponseInt32(base.OidGeneral, printerDevice);
-            base.Statistic.AddCounter(printerDevice, pageCountersGeneral);
+            Statistic.AddCounter(printerDevice, pageCountersGeneral);
             #endregion
 
             #region Print Counters
@@ -147,7 +147,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             printCounters.Color = GetValueFromByteArray(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.44.2.1.0");
             color += printCounters.Color;
             printCounters.Total = printCounters.Mono + printCounters.Color;
-            base.Statistic.AddCounter(printerDevice, printCounters);
+            Statistic.AddCounter(printerDevice, printCounters);
             #endregion
 
             #region Copy Counters
@@ -157,7 +157,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             copyCounters.Color = GetValueFromByteArray(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.44.2.2.0");
             color += copyCounters.Color;
             copyCounters.Total = copyCounters.Mono + copyCounters.Color;
-            base.Statistic.AddCounter(printerDevice, copyCounters);
+            Statistic.AddCounter(printerDevice, copyCounters);
             #endregion
 
             #region Fax Counters
@@ -166,7 +166,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             faxCounters.Total = faxCounters.Mono;
             // Fax is mono-only, so it adds to the mono sum but not to the colour sum.
             mono += faxCounters.Mono;
-            base.Statistic.AddCounter(printerDevice, faxCounters);
+            Statistic.AddCounter(printerDevice, faxCounters);
             #endregion
 
             #region Total Counters
@@ -174,7 +174,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             totalCounters.Mono = mono;
             totalCounters.Color = color;
             totalCounters.Total = totalCounters.Mono + totalCounters.Color;
-            base.Statistic.AddCounter(printerDevice, totalCounters);
+            Statistic.AddCounter(printerDevice, totalCounters);
             #endregion
 
             #region Engine Counters
@@ -182,13 +182,13 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             engineCounters.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.4.1.2.6.0", printerDevice); ;
             engineCounters.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.4.1.2.7.0", printerDevice);
             engineCounters.Total = engineCounters.Mono + engineCounters.Color;
-            base.Statistic.AddCounter(printerDevice, engineCounters);
+            Statistic.AddCounter(printerDevice, engineCounters);
             #endregion
 
             #region Duplex
             Counter duplexCounters = new Counter(CounterType.Duplex);
             duplexCounters.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.4.1.2.22.0", printerDevice);
-            base.Statistic.AddCounter(printerDevice, duplexCounters);
+            Statistic.AddCounter(printerDevice, duplexCounters);
             #endregion
 
             // The shared HP rules add further counters after the model-specific ones.

@@ -1,15 +1,8 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
-using dalvaLin.PrintersMonitor.Business.Commons.Supplies.Consumers;
-using dalvaLin.PrintersMonitor.Business.Commons.Supplies.Sensors;
-using dalvaLin.PrintersMonitor.Business.Commons.Supplies.Sensors.Status;
-using dalvaLin.PrintersMonitor.Business.Commons.SupportedFeatures;
-using dalvaLin.PrintersMonitor.Business.Configuration;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Engines;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Helpers;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Report;
-using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Report.XmlObjects;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using NDDigital.Core.Net.Protocols.SNMP.SnmpV3;
 using System;

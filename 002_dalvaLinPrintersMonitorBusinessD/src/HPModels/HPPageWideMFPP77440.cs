@@ -1,9 +1,6 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
-using dalvaLin.PrintersMonitor.Business.Commons.Supplies.Sensors;
-using dalvaLin.PrintersMonitor.Business.Commons.Supplies.Sensors.Status;
-using dalvaLin.PrintersMonitor.Business.Commons.SupportedFeatures;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Engines;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 

@@ -77,7 +77,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             #region General Counters
             Counter generalCounter = new Counter(CounterType.General);
             generalCounter.Total = SnmpHelper.GetResponseInt32(base.OidGeneral, printerDevice);
-            base.Statistic.AddCounter(printerDevice, generalCounter);
+            Statistic.AddCounter(printerDevice, generalCounter);
             #endregion
 
             #region Print Counters
@@ -89,7 +89,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             reverse += printCounters.Color;
 
             printCounters.Total = printCounters.Mono + printCounters.Color;
-            base.Statistic.AddCounter(printerDevice, printCounters);
+            Statistic.AddCounter(printerDevice, printCounters);
             #endregion
 
             #region Copy Counters
@@ -101,7 +101,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             reverse += copyCounters.Color;
 
             copyCounters.Total = copyCounters.Mono + copyCounters.Color;
-            base.Statistic.AddCounter(printerDevice, copyCounters);
+            Statistic.AddCounter(printerDevice, copyCounters);
             #endregion
 
             #region Fax Counters
@@ -109,7 +109,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             faxCounters.Mono = GetValueFromByteArray(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.44.1.3.0");
             faxCounters.Total = faxCounters.Mono;
             total += faxCounters.Mono;
-            base.Statistic.AddCounter(printerDevice, faxCounters);
+            Statistic.AddCounter(printerDevice, faxCounters);
             #endregion
 
             #region Total Counters
@@ -117,7 +117,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             totalCounter.Mono = total;
             totalCounter.Color = reverse;
             totalCounter.Total = totalCounter.Mono + totalCounter.Color;
-            base.Statistic.AddCounter(printerDevice, totalCounter);
+            Statistic.AddCounter(printerDevice, totalCounter);
             #endregion
 
             #region Engine Counters
@@ -125,13 +125,13 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             engineCounters.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.4.1.2.6.0", printerDevice);
             engineCounters.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.4.1.2.7.0", printerDevice);
             engineCounters.Total = engineCounters.Mono + engineCounters.Color;
-            base.Statistic.AddCounter(printerDevice, engineCounters);
+            Statistic.AddCounter(printerDevice, engineCounters);
             #endregion
 
             #region Duplex
             Counter pageCountersQtt = new Counter(CounterType.Duplex);
             pageCountersQtt.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.4.1.2.22.0", printerDevice);
-            base.Statistic.AddCounter(printerDevice, pageCountersQtt);
+            Statistic.AddCounter(printerDevice, pageCountersQtt);
             #endregion
 
             #region A3
@@ -150,7 +150,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             {
                 a3Counters.Color = a3Counters.Total - a3Counters.Mono;
             }
-            base.Statistic.AddCounter(printerDevice, a3Counters);
+            Statistic.AddCounter(printerDevice, a3Counters);
             #endregion
         }
     }

@@ -1,5 +1,4 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
-using dalvaLin.PrintersMonitor.Business.Commons.Statistics;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Engines;
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;

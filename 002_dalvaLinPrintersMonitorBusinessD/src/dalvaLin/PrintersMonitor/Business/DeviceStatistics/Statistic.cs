@@ -93,6 +93,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             string maker = printerDevice.Manufacturer.ToLower();
 
+            if (maker.Contains("hp")) return HPStatistics.GetHPInstance(printerDevice);
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 

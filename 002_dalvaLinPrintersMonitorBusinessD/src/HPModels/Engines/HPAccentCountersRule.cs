@@ -1,0 +1,21 @@
+using dalvaLin.PrintersMonitor.Business.Commons.Printer;
+
+namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPModels.Engines
+{
+    /// <summary>
+    /// The colour-usage ("accent") counters of the LEDM colour printers. No file tells where the
+    /// printer keeps them, so this rule adds no counter; it must not fall back to the base reading,
+    /// which would sum a second General counter into the caller's list.
+    /// </summary>
+    public class HPAccentCountersRule : HPStatistics
+    {
+        public HPAccentCountersRule(PrinterDevice printerDevice)
+        {
+            cj = printerDevice;
+        }
+
+        public override void LoadCountersList()
+        {
+        }
+    }
+}
