@@ -32,6 +32,9 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
                 case "color laserjet cp1518ni":
                     statistic = new HPColorLaserJetCP1515n(printerDevice);
                     break;
+                case "color laserjet 2600n":
+                    statistic = new HPLaserJet2600n(printerDevice);
+                    break;
                 case "color laserjet cp2025":
                     statistic = new HPColorLaserjetCP2025(printerDevice);
                     break;
@@ -53,14 +56,29 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
                 case "color laserjet flow e78330":
                     statistic = new HPColorLaserJetFlowE78330(printerDevice);
                     break;
+                case "color laserjet flow e78635":
+                    statistic = new HPColorLaserJetFlowE78635(printerDevice);
+                    break;
                 case "color laserjet flow e87650":
                     statistic = new HPColorLaserJetFlowE87650(printerDevice);
                     break;
                 case "color laserjet flow e87660":
                     statistic = new HPColorLaserJetFlowE87660(printerDevice);
                     break;
+                case "color laserjet flow e87760":
+                    statistic = new HPColorLaserJetFlowE87760(printerDevice);
+                    break;
+                case "color laserjet m452dn":
+                    statistic = new HPColorLaserJetM452dn(printerDevice);
+                    break;
+                case "color laserjet m452dw":
+                    statistic = new HPColorLaserJetM452dw(printerDevice);
+                    break;
                 case "color laserjet m553":
                     statistic = new HPColorLaserJetM553(printerDevice);
+                    break;
+                case "color laserjet m651":
+                    statistic = new HPColorLaserjetm651(printerDevice);
                     break;
                 case "color laserjet mfp e87650":
                     statistic = new ColorLaserJetMFPE87650(printerDevice);
@@ -68,8 +86,35 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
                 case "color laserjet pro mfp m479fdw":
                     statistic = new HPColorLaserJetProMFPM479fdw(printerDevice);
                     break;
+                case "designjet t1530":
+                    statistic = new HPDesignjetT1530(printerDevice);
+                    break;
+                case "designjet t2530":
+                    statistic = new HPDesignJetT2530(printerDevice);
+                    break;
+                case "designjet t2600":
+                    statistic = new HPDesignJetT2600(printerDevice);
+                    break;
+                case "designjet t830":
+                    statistic = new HPDesignjetT830(printerDevice);
+                    break;
+                case "designjet z6 44in":
+                    statistic = new HPDesignJetZ644in(printerDevice);
+                    break;
+                case "deskjet ink advantage 5000":
+                    statistic = new HPDeskjetInkAdvantage5000(printerDevice);
+                    break;
                 case "laserjet 3052":
                     statistic = new HPLaserjet3052(printerDevice);
+                    break;
+                case "laserjet cm1415fnw":
+                    statistic = new HPLaserJetCM1415fnw(printerDevice);
+                    break;
+                case "laserjet cp1525nw":
+                    statistic = new HPLaserJetCP1525nw(printerDevice);
+                    break;
+                case "laserjet m2727nf mfp":
+                    statistic = new HPLaserJet2727(printerDevice);
                     break;
                 case "laserjet m406":
                     statistic = new HPLaserJetM406(printerDevice);
@@ -83,6 +128,42 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
                 case "laserjet mfp m631":
                     statistic = new HPLaserJetMFPM631(printerDevice);
                     break;
+                case "laserjet pro m501n":
+                    statistic = new HPLaserJetProM501n(printerDevice);
+                    break;
+                case "laserjet pro mfp 4103fdw":
+                    statistic = new HPLaserJetProMFP4103FDW(printerDevice);
+                    break;
+                case "laserjet pro mfp m125nw":
+                    statistic = new HPLaserJetProMFPM125nw(printerDevice);
+                    break;
+                case "laserjet pro mfp m127fn":
+                    statistic = new HPLaserJetProMFPM127fn(printerDevice);
+                    break;
+                case "laserjet pro mfp m225dw":
+                    statistic = new HPLaserJetProMFPM225DW(printerDevice);
+                    break;
+                case "laserjet pro mfp m428fdw":
+                    statistic = new HPLaserJetProMFPM428fdw(printerDevice);
+                    break;
+                case "officejet pro 8610":
+                    statistic = new HPOfficejetPro8610(printerDevice);
+                    break;
+                case "officejet pro 8620":
+                    statistic = new HPOfficejetPro8620(printerDevice);
+                    break;
+                case "officejet pro x451dw":
+                    statistic = new HPOfficejetProX451dw(printerDevice);
+                    break;
+                case "officejet pro x476dw":
+                    statistic = new HPOfficeJetProx476dw(printerDevice);
+                    break;
+                case "officejet pro x551dw":
+                    statistic = new HPOfficeJetProX551dw(printerDevice);
+                    break;
+                case "officejet pro x576dw":
+                    statistic = new HPOfficejetProX576dw(printerDevice);
+                    break;
                 case "pagewide color mfp 586":
                     statistic = new HPPagewideColorMFP586(printerDevice);
                     break;
@@ -94,6 +175,9 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
                     break;
                 case "pagewide color mfp p77940":
                     statistic = new HPPageWideColorMFPP77940(printerDevice);
+                    break;
+                case "pagewide mfp p57750xc":
+                    statistic = new HPPageWideMFPP57750XC(printerDevice);
                     break;
                 case "pagewide mfp p77440":
                     statistic = new HPPageWideMFPP77440(printerDevice);
