@@ -93,7 +93,10 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             string maker = printerDevice.Manufacturer.ToLower();
 
+            if (maker.Contains("epson")) return EpsonStatistics.GetEpsonInstance(printerDevice);
+            if (maker.Contains("sharp")) return SharpStatistics.GetSharpInstance(printerDevice);
             if (maker.Contains("hp")) return HPStatistics.GetHPInstance(printerDevice);
+
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
