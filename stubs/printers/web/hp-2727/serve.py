@@ -1,0 +1,1 @@
+../hp-m452dn/serve.py
