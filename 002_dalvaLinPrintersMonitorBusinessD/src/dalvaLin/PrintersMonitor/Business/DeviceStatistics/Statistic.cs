@@ -104,6 +104,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
             if (maker.Contains("oki")) return OkidataStatistics.GetOkidataInstance(printerDevice);
             if (maker.Contains("lexmark")) return LexmarkStatistics.GetLexmarkInstance(printerDevice);
             if (maker.Contains("dell")) return DellStatistics.GetDellInstance(printerDevice);
+            if (maker.Contains("hp")) return HPStatistics.GetHPInstance(printerDevice);
 
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
