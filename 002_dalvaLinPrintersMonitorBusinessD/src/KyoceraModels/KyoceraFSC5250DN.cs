@@ -29,7 +29,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Kyoce
             Counter general = new Counter(CounterType.General);
             general.Total = SnmpHelper.GetResponseInt32(OidGeneral, printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, general);
+            Statistic.AddCounter(this.printerDevice, general);
 
             Counter print = new Counter(CounterType.Print);
             // The print total comes from a different table (.43.10) than its mono/color split
@@ -38,7 +38,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Kyoce
             print.Mono =  SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.2.1.1.3.1.1", printerDevice);
             print.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.2.1.1.3.1.2", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, print);
+            Statistic.AddCounter(this.printerDevice, print);
 
             Counter a4 = new Counter(CounterType.A4);
             a4.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.1", printerDevice);
@@ -52,49 +52,49 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Kyoce
                 a4.Mono = a4.Total;
             }
 
-            this.Statistic.AddCounter(this.printerDevice, a4);
+            Statistic.AddCounter(this.printerDevice, a4);
 
             Counter b5 = new Counter(CounterType.B5);
             b5.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.2", printerDevice);
             b5.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.2", printerDevice);
             b5.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.2", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, b5);
+            Statistic.AddCounter(this.printerDevice, b5);
 
             Counter a5 = new Counter(CounterType.A5);
             a5.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.3", printerDevice);
             a5.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.3", printerDevice);
             a5.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.3", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, a5);
+            Statistic.AddCounter(this.printerDevice, a5);
 
             Counter folio = new Counter(CounterType.Folio);
             folio.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.4", printerDevice);
             folio.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.4", printerDevice);
             folio.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.4", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, folio);
+            Statistic.AddCounter(this.printerDevice, folio);
 
             Counter legal = new Counter(CounterType.Legal);
             legal.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.5", printerDevice);
             legal.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.5", printerDevice);
             legal.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.5", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, legal);
+            Statistic.AddCounter(this.printerDevice, legal);
 
             Counter letter = new Counter(CounterType.Letter);
             letter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.6", printerDevice);
             letter.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.6", printerDevice);
             letter.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.6", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, letter);
+            Statistic.AddCounter(this.printerDevice, letter);
 
             Counter statement = new Counter(CounterType.Statement);
             statement.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.7", printerDevice);
             statement.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.7", printerDevice);
             statement.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.7", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, statement);
+            Statistic.AddCounter(this.printerDevice, statement);
 
             // Indexes 8 and 9 are added together into the single UnknownPaper counter, e.g. totals
             // 30 and 12 give 42. The additions are unchecked int, so a sum past Int32.MaxValue
@@ -109,7 +109,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Kyoce
             unknownPaper.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.8", printerDevice);
             unknownPaper.Color += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.9", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, unknownPaper);
+            Statistic.AddCounter(this.printerDevice, unknownPaper);
         }
 
         /// <summary>
@@ -145,28 +145,28 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Kyoce
             folio.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.4", printerDevice);
             folio.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.4", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, folio);
+            Statistic.AddCounter(this.printerDevice, folio);
 
             Counter legal = new Counter(CounterType.Legal);
             legal.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.5", printerDevice);
             legal.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.5", printerDevice);
             legal.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.5", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, legal);
+            Statistic.AddCounter(this.printerDevice, legal);
 
             Counter letter = new Counter(CounterType.Letter);
             letter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.6", printerDevice);
             letter.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.6", printerDevice);
             letter.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.6", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, letter);
+            Statistic.AddCounter(this.printerDevice, letter);
 
             Counter statement = new Counter(CounterType.Statement);
             statement.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.7", printerDevice);
             statement.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.7", printerDevice);
             statement.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.7", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, statement);
+            Statistic.AddCounter(this.printerDevice, statement);
 
             Counter unknownPaper = new Counter(CounterType.UnknownPaper);
             unknownPaper.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.8", printerDevice);
@@ -178,7 +178,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Kyoce
             unknownPaper.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.8", printerDevice);
             unknownPaper.Color += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.9", printerDevice);
 
-            this.Statistic.AddCounter(this.printerDevice, unknownPaper);
+            Statistic.AddCounter(this.printerDevice, unknownPaper);
         }
 
     }

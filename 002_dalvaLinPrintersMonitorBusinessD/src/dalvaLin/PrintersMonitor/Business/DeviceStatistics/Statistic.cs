@@ -93,6 +93,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             string maker = printerDevice.Manufacturer.ToLower();
 
+            if (maker.Contains("utax") || maker.StartsWith("ta_") || maker.EndsWith("_ta")) return UtaxStatistics.GetUtaxInstance(printerDevice);
+            if (maker.Contains("kyocera")) return KyoceraStatistics.GetKyoceraInstance(printerDevice);
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
