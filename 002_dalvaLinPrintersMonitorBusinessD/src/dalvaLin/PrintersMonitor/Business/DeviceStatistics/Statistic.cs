@@ -95,6 +95,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             if (maker.Contains("utax") || maker.StartsWith("ta_") || maker.EndsWith("_ta")) return UtaxStatistics.GetUtaxInstance(printerDevice);
             if (maker.Contains("kyocera")) return KyoceraStatistics.GetKyoceraInstance(printerDevice);
+            if (maker.Contains("toshiba")) return ToshibaStatistics.GetToshibaInstance(printerDevice);
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
