@@ -64,48 +64,48 @@ public class DevelopIneo280 : DevelopStatistics
         // 25 gives a Color of 175.
         copy.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.5.2.1", Printer) + SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.5.3.1", Printer) + SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.5.4.1", Printer);
         copy.Total = copy.Mono + copy.Color;
-        this.Statistic.AddCounter(Printer, copy);
+        Statistic.AddCounter(Printer, copy);
 
         // These size counters are read from entries .1 to .10 of the size table, not from entries
         // .14 to .23, which the default engine uses.
         Counter copyA3 = new Counter(CounterType.A3);
         copyA3.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.1", Printer);
-        this.Statistic.AddCounter(Printer, copyA3);
+        Statistic.AddCounter(Printer, copyA3);
 
         Counter copyB4 = new Counter(CounterType.B4);
         copyB4.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.2", Printer);
-        this.Statistic.AddCounter(Printer, copyB4);
+        Statistic.AddCounter(Printer, copyB4);
 
         Counter copyA4 = new Counter(CounterType.A4);
         copyA4.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.3", Printer);
-        this.Statistic.AddCounter(Printer, copyA4);
+        Statistic.AddCounter(Printer, copyA4);
 
         Counter copyB5 = new Counter(CounterType.B5);
         copyB5.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.4", Printer);
-        this.Statistic.AddCounter(Printer, copyB5);
+        Statistic.AddCounter(Printer, copyB5);
 
         Counter copyA5 = new Counter(CounterType.A5);
         copyA5.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.5", Printer);
-        this.Statistic.AddCounter(Printer, copyA5);
+        Statistic.AddCounter(Printer, copyA5);
 
         Counter copy8x13 = new Counter(CounterType.Size8x13);
         copy8x13.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.6", Printer);
-        this.Statistic.AddCounter(Printer, copy8x13);
+        Statistic.AddCounter(Printer, copy8x13);
 
         Counter copy8K = new Counter(CounterType.Size_8K);
         copy8K.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.7", Printer);
-        this.Statistic.AddCounter(Printer, copy8K);
+        Statistic.AddCounter(Printer, copy8K);
 
         Counter copy16K = new Counter(CounterType.Size_16K);
         copy16K.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.8", Printer);
-        this.Statistic.AddCounter(Printer, copy16K);
+        Statistic.AddCounter(Printer, copy16K);
 
         Counter copyB6 = new Counter(CounterType.B6);
         copyB6.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.9", Printer);
-        this.Statistic.AddCounter(Printer, copyB6);
+        Statistic.AddCounter(Printer, copyB6);
 
         Counter copyOthers = new Counter(CounterType.Others);
         copyOthers.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.10", Printer);
-        this.Statistic.AddCounter(Printer, copyOthers);
+        Statistic.AddCounter(Printer, copyOthers);
     }
 }

@@ -36,6 +36,6 @@ public class DevelopIneo3351 : DevelopStatistics
         // This reads the same entry (.17) that the default engine reads for B5, so the value stays
         // the same and is now labelled A4.
         copyA4.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.17", Printer);
-        this.Statistic.AddCounter(Printer, copyA4);
+        Statistic.AddCounter(Printer, copyA4);
     }
 }

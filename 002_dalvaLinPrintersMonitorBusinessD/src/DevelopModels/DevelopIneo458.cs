@@ -19,7 +19,7 @@ public class DevelopIneo458 : DevelopStatistics
     {
         Counter copyGeneral = new Counter(CounterType.General);
         copyGeneral.Total = SnmpHelper.GetResponseInt32(OidGeneral, Printer);
-        this.Statistic.AddCounter(Printer, copyGeneral);
+        Statistic.AddCounter(Printer, copyGeneral);
 
         Counter copyPrint = new Counter(CounterType.Print);
         // Print and copy counters use entry .2 for print and .1 for copy, with colour index 1 for
@@ -27,42 +27,42 @@ public class DevelopIneo458 : DevelopStatistics
         copyPrint.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.5.1.2", Printer);
         copyPrint.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.5.2.2", Printer);
         copyPrint.Total = copyPrint.Mono + copyPrint.Color;
-        this.Statistic.AddCounter(Printer, copyPrint);
+        Statistic.AddCounter(Printer, copyPrint);
 
         Counter copyMain = new Counter(CounterType.Copy);
         copyMain.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.5.1.1", Printer);
         copyMain.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.5.2.1", Printer);
         copyMain.Total = copyMain.Mono + copyMain.Color;
-        this.Statistic.AddCounter(Printer, copyMain);
+        Statistic.AddCounter(Printer, copyMain);
 
         //Copias xerox tamanho grande
         Counter largeCounter = new Counter(CounterType.PrintLarge);
         largeCounter.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.7.1.2", Printer);
         largeCounter.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.7.2.2", Printer);
         largeCounter.Total = largeCounter.Mono + largeCounter.Color;
-        this.Statistic.AddCounter(Printer, largeCounter);
+        Statistic.AddCounter(Printer, largeCounter);
 
         //Copias xerox principal tamanho médio
         Counter copyMainLarge = new Counter(CounterType.CopyLarge);
         copyMainLarge.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.7.1.1", Printer);
         copyMainLarge.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.2.1.7.2.1", Printer);
         copyMainLarge.Total = copyMainLarge.Mono + copyMainLarge.Color;
-        this.Statistic.AddCounter(Printer, copyMainLarge);
+        Statistic.AddCounter(Printer, copyMainLarge);
 
         //Impressões Frente e Verso
         Counter duplexCounter = new Counter(CounterType.Duplex);
         // The duplex value is a single scalar (.0) and is not split into Mono and Color.
         duplexCounter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.1.3.0", Printer);
-        this.Statistic.AddCounter(Printer, duplexCounter);
+        Statistic.AddCounter(Printer, duplexCounter);
 
         //A3
         Counter a3Counter = new Counter(CounterType.A3);
         a3Counter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.14", Printer);
-        this.Statistic.AddCounter(Printer, a3Counter);
+        Statistic.AddCounter(Printer, a3Counter);
 
         //A4
         Counter a4Counter = new Counter(CounterType.A4);
         a4Counter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.18334.1.1.1.5.7.2.4.1.5.1.15", Printer);
-        this.Statistic.AddCounter(Printer, a4Counter);
+        Statistic.AddCounter(Printer, a4Counter);
     }
 }

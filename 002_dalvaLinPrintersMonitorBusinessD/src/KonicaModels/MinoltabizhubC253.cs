@@ -1,7 +1,5 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
-using dalvaLin.PrintersMonitor.Business.Commons.Counters.CounterValueObjects;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
-using dalvaLin.PrintersMonitor.Business.Commons.Supplies.SupplyValueObjects;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.SnmpHelpers;
 

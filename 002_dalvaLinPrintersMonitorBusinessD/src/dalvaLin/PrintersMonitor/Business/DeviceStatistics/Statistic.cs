@@ -96,6 +96,10 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
             if (maker.Contains("utax") || maker.StartsWith("ta_") || maker.EndsWith("_ta")) return UtaxStatistics.GetUtaxInstance(printerDevice);
             if (maker.Contains("kyocera")) return KyoceraStatistics.GetKyoceraInstance(printerDevice);
             if (maker.Contains("toshiba")) return ToshibaStatistics.GetToshibaInstance(printerDevice);
+            if (maker.Contains("develop")) return DevelopStatistics.GetDevelopInstance(printerDevice);
+            if (maker.Contains("konica") || maker.Contains("minolta")) return KonicaStatistics.GetKonicaInstance(printerDevice);
+            if (maker.Contains("samsung")) return SamsungStatistics.GetSamsungInstance(printerDevice);
+            if (maker.Contains("sato")) return SatoStatistics.GetSatoInstance(printerDevice);
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
