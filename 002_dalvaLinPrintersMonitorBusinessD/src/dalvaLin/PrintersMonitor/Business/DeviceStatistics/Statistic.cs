@@ -93,6 +93,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
 
             string maker = printerDevice.Manufacturer.ToLower();
 
+            if (maker.Contains("epson")) return EpsonStatistics.GetEpsonInstance(printerDevice);
+            if (maker.Contains("sharp")) return SharpStatistics.GetSharpInstance(printerDevice);
             if (maker.Contains("utax") || maker.StartsWith("ta_") || maker.EndsWith("_ta")) return UtaxStatistics.GetUtaxInstance(printerDevice);
             if (maker.Contains("kyocera")) return KyoceraStatistics.GetKyoceraInstance(printerDevice);
             if (maker.Contains("toshiba")) return ToshibaStatistics.GetToshibaInstance(printerDevice);
@@ -100,6 +102,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
             if (maker.Contains("konica") || maker.Contains("minolta")) return KonicaStatistics.GetKonicaInstance(printerDevice);
             if (maker.Contains("samsung")) return SamsungStatistics.GetSamsungInstance(printerDevice);
             if (maker.Contains("sato")) return SatoStatistics.GetSatoInstance(printerDevice);
+
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
 
