@@ -10,8 +10,9 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
     public abstract class KonicaStatistics : Statistic
     {
         /// <summary>
-        /// Picks the model reader from the reported model name (the description less
-        /// "KONICA MINOLTA"); names not listed get KonicaColor, so this never returns null.
+        /// Picks the model reader from the reported model name: the description less
+        /// "KONICA MINOLTA", or less "KONICA" alone when the maker was taken from the description's
+        /// first word. Names not listed get KonicaColor, so this never returns null.
         /// </summary>
         internal static KonicaStatistics GetKonicaInstance(PrinterDevice printerDevice)
         {
@@ -22,9 +23,11 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
             switch (printerDevice.Model.ToLower())
             {
                 case "bizhub c284":
+                case "minolta bizhub c284":
                     statistic = new MinoltaBizhubC284(printerDevice);
                     break;
                 case "bizhub c253":
+                case "minolta bizhub c253":
                     statistic = new MinoltabizhubC253(printerDevice);
                     break;
                 default:

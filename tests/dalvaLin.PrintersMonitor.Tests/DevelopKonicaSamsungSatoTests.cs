@@ -87,8 +87,8 @@ namespace dalvaLin.PrintersMonitor.Tests
         [Fact]
         public void MinoltabizhubC253_builds_its_own_list_from_positive_readings_and_size_codes()
         {
+            // The maker is left to the description's first word, "KONICA".
             PrinterDevice device = SimulatedPrinters.Device("konica-bizhubc253");
-            device.Manufacturer = "KONICA MINOLTA";
             Statistic statistic = Statistic.GetInstance(device);
             statistic.LoadCountersList();
 
@@ -181,6 +181,7 @@ namespace dalvaLin.PrintersMonitor.Tests
         [InlineData("Develop", "ineo +458", "DevelopIneo458")]
         [InlineData("Develop", "ineo +4000", "DevelopDefaultModel")]
         [InlineData("KONICA MINOLTA", "bizhub C253", "MinoltabizhubC253")]
+        [InlineData("KONICA", "MINOLTA bizhub C284", "MinoltaBizhubC284")]
         [InlineData("KONICA MINOLTA", "bizhub C458", "KonicaColor")]
         [InlineData("Samsung", "SCX-6545", "Samsung6545")]
         [InlineData("Samsung", "ML-3750", "SamsungDefaultEngine")]
