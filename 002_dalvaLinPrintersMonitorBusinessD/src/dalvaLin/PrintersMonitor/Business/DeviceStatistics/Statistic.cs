@@ -102,6 +102,15 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
             if (maker.Contains("konica") || maker.Contains("minolta")) return KonicaStatistics.GetKonicaInstance(printerDevice);
             if (maker.Contains("samsung")) return SamsungStatistics.GetSamsungInstance(printerDevice);
             if (maker.Contains("sato")) return SatoStatistics.GetSatoInstance(printerDevice);
+            if (maker.Contains("ricoh")) return RicohStatistics.GetRicohInstance(printerDevice);
+            if (maker.Contains("canon")) return CanonStatistics.GetCanonInstance(printerDevice);
+            if (maker.Contains("oce") || maker.Contains("océ")) return OceStatistics.GetOceInstance(printerDevice);
+            if (maker.Contains("xerox")) return XeroxStatistics.GetXeroxInstance(printerDevice);
+            if (maker.Contains("fuji")) return FujiFilmStatistics.GetFujiFilmInstance(printerDevice);
+            if (maker.Contains("brother")) return BrotherStatistics.GetBrotherInstance(printerDevice);
+            if (maker.Contains("oki")) return OkidataStatistics.GetOkidataInstance(printerDevice);
+            if (maker.Contains("lexmark")) return LexmarkStatistics.GetLexmarkInstance(printerDevice);
+            if (maker.Contains("dell")) return DellStatistics.GetDellInstance(printerDevice);
 
             return UnknownStatistics.GetUnknownInstance(printerDevice);
         }
