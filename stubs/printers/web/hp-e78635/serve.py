@@ -1,1 +1,0 @@
-../hp-m452dn/serve.py
