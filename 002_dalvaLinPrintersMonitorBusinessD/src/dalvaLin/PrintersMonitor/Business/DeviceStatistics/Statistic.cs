@@ -21,7 +21,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics
     {
         private const string OidDeviceDescription = ".1.3.6.1.2.1.25.3.2.1.3.1";
         private const string OidDeviceType = ".1.3.6.1.2.1.25.3.2.1.2";
-        private const string OidDeviceTypeModem = ".1.3.6.1.2.1.25.3.1.6";
+        private const string OidDeviceTypeModem = ".1.3.6.1.2.1.25.3.1.14";
         private const string OidSerialNumber = ".1.3.6.1.2.1.43.5.1.1.17.1";
         private const string OidSoftwareInstalledName = ".1.3.6.1.2.1.25.6.3.1.2.1";
         private const string OidProcessColorants = ".1.3.6.1.2.1.43.10.2.1.6.1.1";
