@@ -122,8 +122,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                 }
                 PrivateMibInfoMaintenance privateMibInfoMaintenance = new PrivateMibInfoMaintenance(listState);
                 privateMibInfoMaintenance.DoParser();
-                // The list is reset on PrinterDevice, not on cj. Supplies are collected there, and
-                // cj.SuppliesList is not set by this method.
+                // The list is reset on PrinterDevice, the same device as cj, and the supplies are
+                // collected there.
                 PrinterDevice.SuppliesList = new List<Supply>();
 
                 // A impressora DCPJ-105 apresenta a informação de todas as cores no último registro. As três primeiras informações são com dados inválidos.
