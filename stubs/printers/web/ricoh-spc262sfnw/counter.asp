@@ -1,4 +1,4 @@
-<!-- Stand-in for the counter page of a Ricoh SP C262SFNw (/counter.asp?Lang=br), served by serve.py. -->
+<!-- Stand-in for the counter page of a Ricoh SP C262SFNw (/counter.asp?Lang=br). -->
 <html><head><title>Contador</title></head><body>
 <h2>Contador de paginas</h2>
 <table>
