@@ -109,9 +109,9 @@ public class ADS3600W : BrotherStatistics
 
     private List<InfoMaintenanceItem> LoadInfoMaintenancesfull(string infoMaintenance)
     {
-        // Text without " ff" is taken as raw Latin-1 characters and converted to hex bytes one to
-        // one.
-        if (!infoMaintenance.ToLower().Contains(" ff"))
+        // Text without " ff" or "-ff" is taken as raw Latin-1 characters and converted to hex bytes
+        // one to one.
+        if (!infoMaintenance.ToLower().Contains(" ff") && !infoMaintenance.ToLower().Contains("-ff"))
         {
             var byteArray = Encoding.GetEncoding(28591).GetBytes(infoMaintenance.Trim());
             infoMaintenance = BitConverter.ToString(byteArray);
@@ -144,7 +144,7 @@ public class ADS3600W : BrotherStatistics
 
     private List<InfoMaintenanceItem> LoadInfoMaintenances(string infoMaintenance)
     {
-        if (!infoMaintenance.ToLower().Contains(" ff"))
+        if (!infoMaintenance.ToLower().Contains(" ff") && !infoMaintenance.ToLower().Contains("-ff"))
         {
             var byteArray = Encoding.GetEncoding(28591).GetBytes(infoMaintenance.Trim());
             infoMaintenance = BitConverter.ToString(byteArray);
