@@ -97,9 +97,9 @@ public class HLL5212DW : BrotherStatistics
             foreach (var supply in pmim.SuppliesList.ToList())
             {
                 var desc = supply.Description.ToLower();
-                // Any description containing "unit" is dropped, which covers both laser and fuser
-                // units; ink-type entries are dropped too.
-                if (desc.Contains("unit") || supply.Type == SupplyType.Ink)
+                // Any description containing "unit" except the drum's is dropped, which covers both
+                // laser and fuser units; ink-type entries are dropped too.
+                if ((desc.Contains("unit") && supply.Type != SupplyType.PhotoConductor) || supply.Type == SupplyType.Ink)
                 {
                     pmim.SuppliesList.Remove(supply);
                     continue;

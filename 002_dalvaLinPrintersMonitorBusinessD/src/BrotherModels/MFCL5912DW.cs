@@ -75,10 +75,10 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                 {
                     string capacityDescription = supply.Description.ToLower();
 
-                    // Every description containing "unit" is removed here, including fuser and
-                    // laser units, before the later type checks can see them. Ink-type entries are
-                    // removed too.
-                    if (capacityDescription.Contains("unit") || supply.Type == SupplyType.Ink)
+                    // Every description containing "unit" except the drum's is removed here,
+                    // including fuser and laser units, before the later type checks can see them.
+                    // Ink-type entries are removed too.
+                    if ((capacityDescription.Contains("unit") && supply.Type != SupplyType.PhotoConductor) || supply.Type == SupplyType.Ink)
                     {
                         privateMibInfoMaintenance.SuppliesList.Remove(supply);
                     }
