@@ -65,6 +65,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             counter_duplex.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.6", cj);
             counter_duplex.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.7", cj);
             counter_duplex.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.8", cj);
+            counter_duplex.Mono = counter_duplex.Total;
             Statistic.AddCounter(cj, counter_duplex);
 
         }

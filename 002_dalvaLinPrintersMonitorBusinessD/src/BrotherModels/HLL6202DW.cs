@@ -63,7 +63,8 @@ public class HLL6202DW : BrotherStatistics
         var duplexCount = new Counter(CounterType.Duplex);
         duplexCount.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.3", this.PrinterDevice);
         duplexCount.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.4", this.PrinterDevice);
-        // Duplex total is the .3 plus .4 counters; mono stays at its default.
+        // Duplex total is the .3 plus .4 counters; mono equals the total.
+        duplexCount.Mono = duplexCount.Total;
         Statistic.AddCounter(this.PrinterDevice, duplexCount);
     }
 

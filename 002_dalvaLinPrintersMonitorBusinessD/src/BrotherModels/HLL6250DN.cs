@@ -49,6 +49,7 @@ public class HLL6250DN : BrotherStatistics
         var duplex = new Counter(CounterType.Duplex);
         duplex.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.3", this.PrinterDevice) +
                        SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.4", this.PrinterDevice);
+        duplex.Mono = duplex.Total;
         Statistic.AddCounter(this.PrinterDevice, duplex);
 
         //A4/Carta

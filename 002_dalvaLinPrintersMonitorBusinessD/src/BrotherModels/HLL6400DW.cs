@@ -78,7 +78,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             var duplexCounter = new Counter(CounterType.Duplex);
             duplexCounter.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.3", _printerDevice);
             duplexCounter.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.4", _printerDevice);
-            // Unlike the other counters, duplex gets no Mono value here.
+            duplexCounter.Mono = duplexCounter.Total;
             Statistic.AddCounter(_printerDevice, duplexCounter);
 
             // Same probe as the paper loop: count ends one past the last non-empty row, and the
