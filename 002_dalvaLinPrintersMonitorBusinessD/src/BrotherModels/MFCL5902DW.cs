@@ -22,12 +22,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
         }
 
         /// <summary>
-        /// Reports colour even though every job-type counter below copies Total into Mono. Because
-        /// of this flag, the paper-size counters never get Mono filled.
+        /// Reports mono, matching every job-type counter below, which copies Total into Mono. With
+        /// this flag, the paper-size counters also get Mono filled.
         /// </summary>
         public override void GetIsColor()
         {
-            printerDevice.IsColor = true;
+            printerDevice.IsColor = false;
         }
 
         public override void GetIsDuplex() => printerDevice.IsDuplex = true;
@@ -110,7 +110,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                         case 999:
                             var unknownPaperCounter = new Counter(CounterType.UnknownPaper);
                             unknownPaperCounter.Total = SnmpHelper.GetResponseInt32($".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.3.{loop}", printerDevice);
-                            // IsColor is set to true by GetIsColor, so Mono stays unset whenever
+                            // IsColor is set to false by GetIsColor, so Mono is filled whenever
                             // that runs first.
                             if (!printerDevice.IsColor)
                                 unknownPaperCounter.Mono = unknownPaperCounter.Total;
