@@ -4,6 +4,7 @@ using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.BrotherModels;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.BrotherModels.Engines;
+using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.BrotherModels.Parsers;
 using Xunit;
 
 namespace dalvaLin.PrintersMonitor.Tests
@@ -104,6 +105,16 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.Equal(2, parser.SuppliesList.Count);
             Assert.Equal(("Drum Unit", SupplyType.PhotoConductor, "Black", 75), (drum.Description, drum.Type, drum.ColorantValue, drum.StatusRemain));
             Assert.Equal(("Toner Black", SupplyType.Toner, 12, 100), (toner.Description, toner.Type, toner.Level, toner.MaxCapacity));
+        }
+
+        [Fact]
+        public void Counter_block_parser_reads_every_whole_record_and_drops_the_tail()
+        {
+            // Mono 500 and colour 200, then a tail shorter than one record.
+            const string block = "01-01-04-00-00-01-F4-02-01-04-00-00-00-C8";
+
+            Assert.Equal(new[] { 500, 200 }, BrotherHexInfo.Split(block, '-', 7).Select(r => r.Value));
+            Assert.Equal(new[] { 500, 200 }, BrotherHexInfo.Split(block + "-FF-00", '-', 7).Select(r => r.Value));
         }
     }
 }

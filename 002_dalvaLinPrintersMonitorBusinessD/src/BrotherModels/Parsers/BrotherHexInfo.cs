@@ -45,13 +45,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
 				{
 					try
 					{
-						// This loop stops one cell short of the array size and one token short of
-						// the input, so the last token is never copied.
-						for (int i = 0; i < masterArray.Length - 1; i++)
+						// This loop fills each row in turn and stops at the end of the input.
+						for (int i = 0; i < masterArray.GetLength(0); i++)
 						{
 							for (int j = 0; j < groups; j++)
 							{
-								if (arCounter >= arrHex.Length - 1) break;
+								if (arCounter >= arrHex.Length) break;
 								masterArray[i, j] = arrHex[arCounter];
 								arCounter++;
 							}
