@@ -65,13 +65,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
 				{
 					try
 					{
-						// Fills cells the same way as BrotherHexInfo, leaving the last token
-						// uncopied.
-						for (int i = 0; i < masterArray.Length - 1; i++)
+						// Fills cells row by row, one token per cell.
+						for (int i = 0; i < masterArray.GetLength(0); i++)
 						{
 							for (int j = 0; j < groups; j++)
 							{
-								if (arCounter >= arrHex.Length - 1) break;
+								if (arCounter >= arrHex.Length) break;
 								masterArray[i, j] = arrHex[arCounter];
 								arCounter++;
 							}
