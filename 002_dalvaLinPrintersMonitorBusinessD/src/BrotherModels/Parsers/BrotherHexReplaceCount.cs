@@ -77,11 +77,11 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                 {
                     try
                     {
-                        for (int i = 0; i < lSet.Length - 1; i++)
+                        for (int i = 0; i < lSet.GetLength(0); i++)
                         {
                             for (int j = 0; j < groups; j++)
                             {
-                                if (G >= lTab.Length - 1) break;
+                                if (G >= lTab.Length) break;
                                 lSet[i, j] = lTab[G];
                                 G++;
                             }
