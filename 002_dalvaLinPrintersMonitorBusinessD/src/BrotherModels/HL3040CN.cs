@@ -72,7 +72,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
 
                 if (listPrintersDeviceInfo.Count < 2)
                 {
-                    listPrintersDeviceInfo = BrotherHexInfo.Split(resultBytesPrint, '-', 7);
+                    listPrintersDeviceInfo = BrotherHexInfo.Split(resultBytesPrint, '-', 7) ?? new List<BrotherHexInfo>();
                 }
 
                 foreach (BrotherHexInfo parserHex in listPrintersDeviceInfo)

@@ -268,7 +268,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
 
                 if (hexInfos.Count < 2)
                 {
-                    hexInfos = BrotherHexInfo.Split(hexValue, '-', 7);
+                    hexInfos = BrotherHexInfo.Split(hexValue, '-', 7) ?? new List<BrotherHexInfo>();
                 }
 
                 // Any duplex id missing from the records leaves that field unset. The counter is

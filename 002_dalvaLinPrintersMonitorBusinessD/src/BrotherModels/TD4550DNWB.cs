@@ -133,7 +133,10 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
 			if(listInfos.Count < 2)
 				listInfos = Parsers.BrotherHexInfo.Split(unicodeString, '-', 7);
 
-			// Split can return null on a malformed block, which this loop does not guard against.
+			// Split can return null on a malformed block; no square-meter counter is added then.
+			if (listInfos == null)
+				return;
+
 			foreach (var item in listInfos)
 			{
 				if (item.Id == Enums.BrotherHexId.TotalSquareMeters)
