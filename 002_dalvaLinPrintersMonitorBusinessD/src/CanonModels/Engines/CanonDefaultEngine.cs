@@ -68,7 +68,7 @@ public class CanonDefaultEngine : CanonStatistics
                     }
                 }
                 
-                strOID = newCounterList.Last().Key;
+                strOID = newCounterList.Count > 0 ? newCounterList.Last().Key : string.Empty;
             }
         }
 
