@@ -12,7 +12,8 @@ namespace dalvaLin.PrintersMonitor.Tests
 {
     /// <summary>
     /// Canon and Océ printers through Statistic's factory: canon-c700 (CanonDefaultEngine's two
-    /// counter tables by GET-BULK; the object after the tables ends the walk), canon-g6000 (inkjet,
+    /// counter tables by GET-BULK; the object after the tables ends the walk), canon-c700-secondary
+    /// (tests/printers: only the secondary table, with nothing after it), canon-g6000 (inkjet,
     /// LBP new engine), canon-maxify (counter XML on 127.0.0.31, stubs/printers/web/canon-maxify)
     /// and oce-varioprint110 (the Océ counter table through OceDefaultModel).
     /// </summary>
@@ -64,6 +65,16 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.Equal(33, Find(device, CounterType.C_104_total_S).Total);
             Assert.Equal(77, Find(device, CounterType.C_913).Total);
             Assert.Equal(66, Find(device, CounterType.C_914).Total);
+        }
+
+        [Fact]
+        public void C700_with_only_the_secondary_table_at_the_end_of_its_data_reads_that_table()
+        {
+            // tests/printers/canon-c700-secondary: no primary table and no object after the tables.
+            PrinterDevice device = SimulatedPrinters.Device("canon-c700-secondary");
+            Statistic.GetInstance(device).LoadCountersList();
+
+            Assert.Equal((150000, 90000, 0), Values(Find(device, CounterType.Total)));
         }
 
         [Fact]

@@ -1570,11 +1570,11 @@ public class CanonDefaultEngine : CanonStatistics
     /// </summary>
     private int GetCounterFromList(int number)
     {
-        // Starts at "0" so that an empty primary table yields 0 without any lookup.
+        // Starts at "0" so that two empty tables yield 0 without any lookup.
         var response = "0";
-        // The secondary table is only consulted inside this branch. When the primary walk returned
-        // nothing, every counter is 0 even if the secondary table has data.
-        if (_primaryCounterList.Count > 0)
+        // The secondary table is only consulted inside this branch, which runs when either table
+        // holds data.
+        if (_primaryCounterList.Count > 0 || _secundaryCounterList.Count > 0)
         {
             // The OID keys may come back with or without a leading dot, so both spellings are
             // tried.

@@ -27,8 +27,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Canon
             // this.printerDevice, not through its parameter, so moving this line after the walks
             // would make them run against an unset device.
             this.printerDevice = printerDevice;
-            // This is the primary table. GetCounterFromList only falls back to the secondary table
-            // when this one holds at least one entry.
+            // This is the primary table. GetCounterFromList falls back to the secondary table
+            // when this one has no usable value for an index.
             _primaryCounterList = LoadOidList(printerDevice, "1.3.6.1.4.1.1602.1.11.1.4.1.4");
             // This is the fallback table. Its values are used only for indexes whose primary value
             // is missing or "0".
@@ -1579,17 +1579,17 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Canon
 
         /// <summary>
         /// Returns the value stored under index v, preferring the primary table. The secondary
-        /// table is used when the primary value is missing or exactly "0". If the primary table is
-        /// empty, the result is 0 and the secondary table is not consulted at all.
+        /// table is used when the primary value is missing or exactly "0". If both tables are
+        /// empty, the result is 0.
         /// </summary>
         private int GetCounterFromList(int v)
         {
-            // This is the default when the primary table is empty. In every other path,
+            // This is the default when both tables are empty. In every other path,
             // TryGetValue overwrites it, with null on a miss.
             string value = "0";
 
-            // An empty primary table skips the whole lookup, including the secondary fallback.
-            if (_primaryCounterList.Count > 0)
+            // Only when both tables are empty is the whole lookup skipped.
+            if (_primaryCounterList.Count > 0 || _secundaryCounterList.Count > 0)
             {
                 // Both the bare and the dotted key are tried, because the stored keys keep
                 // whatever form the SNMP walk returned.
