@@ -75,8 +75,9 @@ public class CanonLBPEngine : CanonStatistics
             if (item.Key == key)
             {
                 var valueKey = FormatValue(item);
-                // Enum.Parse throws when the normalised device text names no CounterType member.
-                counterType = (CounterType)Enum.Parse(typeof(CounterType), valueKey);
+                // A normalised device text that names no CounterType member keeps the default type.
+                if (Enum.TryParse(valueKey, out CounterType parsedType))
+                    counterType = parsedType;
             }
         }
 

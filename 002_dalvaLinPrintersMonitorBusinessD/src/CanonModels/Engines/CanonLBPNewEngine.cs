@@ -70,8 +70,9 @@ public class CanonLBPNewEngine : CanonStatistics
             if (item.Key == key)
             {
                 var valueKey = FormatValue(item);
-                // Enum.Parse throws when the normalised label names no CounterType member.
-                counterType = (CounterType)Enum.Parse(typeof(CounterType), valueKey);
+                // A normalised label that names no CounterType member keeps the default type.
+                if (Enum.TryParse(valueKey, out CounterType parsedType))
+                    counterType = parsedType;
             }
         }
 
