@@ -51,7 +51,7 @@ public class CanonMaxifyEngine : CanonStatistics
 
     public override string GetFirmwareVersion()
     {
-        return SnmpHelper.GetResponse(".1.3.6.1.4.1.1602.1.1.1.4.0", cj).ToString();
+        return SnmpHelper.GetResponse(".1.3.6.1.4.1.1602.1.1.1.4.0", cj)?.ToString() ?? string.Empty;
     }
 
     public override void LoadCountersList()
