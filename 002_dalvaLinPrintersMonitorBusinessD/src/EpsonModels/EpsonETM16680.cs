@@ -60,9 +60,10 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Epson
             {
                 Description = SnmpHelper.GetResponse(".1.3.6.1.4.1.1248.1.2.2.28.1.1.5.1.2", cj).ToString(),
             };
-            // Takes the text from the last space onward. A description without a space makes
-            // Substring(-1) throw, and nothing here catches it.
-            supply1.PartNumber = supply1.Description.Substring(supply1.Description.LastIndexOf(" ")).Trim();
+            // Takes the text from the last space onward. A description without a space gives an
+            // empty part number, as in the ETM1180.
+            var lastSpace = supply1.Description.LastIndexOf(" ");
+            supply1.PartNumber = lastSpace < 0 ? string.Empty : supply1.Description.Substring(lastSpace).Trim();
             supply1.ColorantValue = "NoApply";
             supply1.MaxCapacity = -2;
             // The chained assignment keeps Level and StatusRemain equal.
