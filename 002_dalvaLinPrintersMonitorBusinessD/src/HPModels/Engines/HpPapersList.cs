@@ -45,49 +45,49 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
                 result = SnmpHelper.GetNextResponse(ref oid, printerDevice);
             }
 
-            // The scan entries are read directly, not walked. A null response throws on ToString,
-            // and the whole list is lost.
+            // The scan entries are read directly, not walked. An entry with a null response is
+            // left out of the list.
             var paperScan1 = new HpPaper();
             paperScan1.OID = "1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.2.1.1";
-            paperScan1.Value = SnmpHelper.GetResponse(paperScan1.OID, printerDevice).ToString();
+            paperScan1.Value = SnmpHelper.GetResponse(paperScan1.OID, printerDevice)?.ToString();
             paperScan1.MediaType = "Simplex";
             paperScan1.PaperType = "Scan";
             paperScan1.Color = "Scan";
-            papers.Add(paperScan1);
+            if (paperScan1.Value != null) papers.Add(paperScan1);
 
             var paperScan2 = new HpPaper();
             paperScan2.OID = "1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.2.1.3";
-            paperScan2.Value = SnmpHelper.GetResponse(paperScan2.OID, printerDevice).ToString();
+            paperScan2.Value = SnmpHelper.GetResponse(paperScan2.OID, printerDevice)?.ToString();
             paperScan2.MediaType = "Duplex";
             paperScan2.PaperType = "Scan";
             paperScan2.Color = "Scan";
-            papers.Add(paperScan2);
+            if (paperScan2.Value != null) papers.Add(paperScan2);
 
             var paperScan3 = new HpPaper();
             paperScan3.OID = "1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.2.2";
-            paperScan3.Value = SnmpHelper.GetResponse(paperScan3.OID, printerDevice).ToString();
+            paperScan3.Value = SnmpHelper.GetResponse(paperScan3.OID, printerDevice)?.ToString();
             paperScan3.MediaType = "ALL";
             paperScan3.PaperType = "Scan";
             paperScan3.Color = "Scan";
-            papers.Add(paperScan3);
+            if (paperScan3.Value != null) papers.Add(paperScan3);
 
 
             var paperScan4 = new HpPaper();
             paperScan4.OID = "1.3.6.1.4.1.11.2.3.9.4.2.1.2.2.1.89";
-            paperScan4.Value = SnmpHelper.GetResponse(paperScan4.OID, printerDevice).ToString();
+            paperScan4.Value = SnmpHelper.GetResponse(paperScan4.OID, printerDevice)?.ToString();
             paperScan4.MediaType = "To-Folder";
             paperScan4.PaperType = "Scan";
             paperScan4.Color = "Scan";
-            papers.Add(paperScan4);
+            if (paperScan4.Value != null) papers.Add(paperScan4);
 
 
             var paperScan5 = new HpPaper();
             paperScan5.OID = "1.3.6.1.4.1.11.2.3.9.4.2.1.2.2.1.62";
-            paperScan5.Value = SnmpHelper.GetResponse(paperScan5.OID, printerDevice).ToString();
+            paperScan5.Value = SnmpHelper.GetResponse(paperScan5.OID, printerDevice)?.ToString();
             paperScan5.MediaType = "fax/send";
             paperScan5.PaperType = "Scan";
             paperScan5.Color = "Scan";
-            papers.Add(paperScan5);
+            if (paperScan5.Value != null) papers.Add(paperScan5);
 
             return papers;
         }
