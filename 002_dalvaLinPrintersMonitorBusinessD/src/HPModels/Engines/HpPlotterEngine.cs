@@ -65,13 +65,13 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
                 if (supply.ColorantValue.ToLower().Equals("black"))
                 {
                     // Positional relabeling: a black supply at list index 1 becomes photoBlack and
-                    // one at index 2 becomes matteBlack. With fewer than 3 supplies, these index
-                    // lookups throw.
-                    if (_printerDevice.SuppliesList[1].Equals(supply))
+                    // one at index 2 becomes matteBlack. Positions the list does not have are
+                    // skipped.
+                    if (_printerDevice.SuppliesList.Count() > 1 && _printerDevice.SuppliesList[1].Equals(supply))
                     {
                         supply.ColorantValue = "photoBlack";
                     }
-                    if (_printerDevice.SuppliesList[2].Equals(supply))
+                    if (_printerDevice.SuppliesList.Count() > 2 && _printerDevice.SuppliesList[2].Equals(supply))
                     {
                         supply.ColorantValue = "matteBlack";
                     }
