@@ -234,11 +234,11 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             }
             Statistic.AddCounter(device, Legal);
 
-            // Oficio reads its mono and colour values from code 11, and its total from code 10 in
-            // both the size table and the fallback table.
+            // Oficio reads its mono, colour and total values from code 10 in both the size table
+            // and the fallback table.
             var Oficio = new Counter(CounterType.Oficio);
-            Oficio.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.38.1.11.0", device);
-            Oficio.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.38.2.11.0", device);
+            Oficio.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.38.1.10.0", device);
+            Oficio.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.38.2.10.0", device);
             Oficio.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.38.13.10.0", device);
             if (Oficio.Total == 0)
             {
@@ -247,11 +247,10 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
             }
             Statistic.AddCounter(device, Oficio);
 
-            // Ledger reads its mono and colour values from code 10, and its total from code 11 in
-            // both tables.
+            // Ledger reads its mono, colour and total values from code 11 in both tables.
             var Ledger = new Counter(CounterType.Ledger);
-            Ledger.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.38.1.10.0", device);
-            Ledger.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.38.2.10.0", device);
+            Ledger.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.38.1.11.0", device);
+            Ledger.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.38.2.11.0", device);
             Ledger.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.11.2.3.9.4.2.1.1.16.1.38.13.11.0", device);
             if (Ledger.Total == 0)
             {
