@@ -215,15 +215,15 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
                 {
                     // Matte, photo and gray are tested before plain black because their names also
                     // contain "black".
-                    if (supply.ColorantValue.ToLower().IndexOf("matteblack") > -1)
+                    if (supply.Description.ToLower().IndexOf("matteblack") > -1)
                     {
                         supply.ColorantValue = "MatteBlack";
                     }
-                    else if (supply.ColorantValue.ToLower().IndexOf("photoblack") > -1)
+                    else if (supply.Description.ToLower().IndexOf("photoblack") > -1)
                     {
                         supply.ColorantValue = "PhotoBlack";
                     }
-                    else if (supply.ColorantValue.ToLower().IndexOf("gray") > -1)
+                    else if (supply.Description.ToLower().IndexOf("gray") > -1)
                     {
                         supply.ColorantValue = "Gray";
                     }
