@@ -460,7 +460,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
                     endIndex = printExtractorHTML.ToLower().IndexOf("incorretamente", startIndex);
                     string printExtractorHTML1 = printExtractorHTML.Substring(startIndex, endIndex - startIndex);
 
-                    Counter counter = new Counter(CounterType.General);
+                    Counter counter = new Counter(CounterType.Total);
                     // As in the English branch, the offset is the literal's length plus one.
                     startIndex = printExtractorHTML1.ToLower().IndexOf("total de p") + "Total de páginas impressas:</font></td>    <td><font size=\"2\" face=\"Helvetica,Arial\">".Length + 1;
                     endIndex = printExtractorHTML1.ToLower().IndexOf("</font></td>", startIndex);
@@ -473,7 +473,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
                     string print = printExtractorHTML1.Substring(startIndex, endIndex - startIndex).Trim();
                     counter.Mono = counter.Total - counter.Color;
                     
-                    // In this branch both added counters are created with CounterType.General.
+                    // As in the English branch, the Total counter is added first, then the General one.
                     Statistic.AddCounter(_device, counter);
 
                     Counter countergeral = new Counter(CounterType.General);
