@@ -80,9 +80,9 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
 
                     suppyItem.PartNumber = data.Trim();
 
-                    // The offset is the length of "Número de série:</td>", measured from the "mero
-                    // de supply" match.
-                    position = _html.ToLower().IndexOf("mero de supply") + "Número de série:</td>".Length;
+                    // The offset is the length of "Número de série:</td>", measured from the
+                    // accent-free "mero de s" match.
+                    position = _html.ToLower().IndexOf("mero de s") + "Número de série:</td>".Length;
                     stopPosition = _html.ToLower().IndexOf("</td>", position);
                     string serialNumber = _html.Substring(position, stopPosition - position);
 
