@@ -300,20 +300,19 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Kyoce
 
             Statistic.AddCounter(this._printerDevice, counterUnknownPaper);
 
-            // Each Banner field is read from index 10 and then overwritten by index 11, so only
-            // the index 11 values remain.
+            // Indexes 10 and 11 are summed into one Banner counter.
             Counter counterBanner = new Counter(CounterType.Banner);
             counterBanner.Total = SnmpHelpers.SnmpHelper
                 .GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.10", this._printerDevice);
-            counterBanner.Total = SnmpHelpers.SnmpHelper
+            counterBanner.Total += SnmpHelpers.SnmpHelper
                 .GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.6.1.11", this._printerDevice);
             counterBanner.Mono = SnmpHelpers.SnmpHelper
                 .GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.10", this._printerDevice);
-            counterBanner.Mono = SnmpHelpers.SnmpHelper
+            counterBanner.Mono += SnmpHelpers.SnmpHelper
                 .GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.7.1.11", this._printerDevice);
             counterBanner.Color = SnmpHelpers.SnmpHelper
                 .GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.10", this._printerDevice);
-            counterBanner.Color = SnmpHelpers.SnmpHelper
+            counterBanner.Color += SnmpHelpers.SnmpHelper
                 .GetResponseInt32(".1.3.6.1.4.1.1347.42.2.1.1.1.8.1.11", this._printerDevice);
 
             Statistic.AddCounter(this._printerDevice, counterBanner);
