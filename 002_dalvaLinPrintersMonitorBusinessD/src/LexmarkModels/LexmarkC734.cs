@@ -306,13 +306,17 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
       write = System.Text.Encoding.UTF8.GetBytes(data);
 
       string result = SendPacket(write, ip, 80);
-      // The cookie values are read up to the next ";"; a response without session_id makes
-      // Substring throw, which LoadCountersList treats as login failure.
-      int initial = result.IndexOf("session_id=") + "session_id=".Length;
+      // The cookie values are read up to the next ";"; a response without session_id or
+      // session_key throws, which LoadCountersList treats as login failure.
+      int initial = result.IndexOf("session_id=");
+      if (initial < 0) throw new InvalidOperationException("Login response has no session_id cookie.");
+      initial += "session_id=".Length;
       int final = result.IndexOf(";", initial);
       string session_id = result.Substring(initial, final - initial);
 
-      initial = result.IndexOf("session_key=") + "session_key=".Length;
+      initial = result.IndexOf("session_key=");
+      if (initial < 0) throw new InvalidOperationException("Login response has no session_key cookie.");
+      initial += "session_key=".Length;
       final = result.IndexOf(";", initial);
       string session_key = result.Substring(initial, final - initial);
 
