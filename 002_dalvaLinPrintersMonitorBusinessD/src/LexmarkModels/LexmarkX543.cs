@@ -193,13 +193,13 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
                 string value = "";
                 //--- A3 ----------------------------
                 try {
+                cnt = new Counter(CounterType.A3);
                 // Only this block creates the A3 counter. The later blocks add to whatever `cnt`
                 // refers to, so it must stay first in the group.
                 posInicio = (multiple_columns_print.IndexOf("a3-papel comum</p></td>") + "A3-Papel comum</p></td>".Length);
                 posInicio = multiple_columns_print.IndexOf("<p>", posInicio) + 3;
                 posFinal = multiple_columns_print.IndexOf("</p></td>", posInicio);
                 value = (multiple_columns_print.Substring(posInicio, posFinal - posInicio)).Replace(" ", "");
-                cnt = new Counter(CounterType.A3);
                 cnt.Mono = Convert.ToInt32(value);
                 }catch { }
                 try
@@ -289,13 +289,13 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
                 try
                 {
 
+                cnt = new Counter(CounterType.A4);
                 // Creates the A4 counter. The blocks after it accumulate into it, so the order
                 // must be kept.
                 posInicio = (multiple_columns_print.IndexOf("a4-papel comum</p></td>") + "A4-Papel comum</p></td>".Length);
                 posInicio = multiple_columns_print.IndexOf("<p>", posInicio) + 3;
                 posFinal = multiple_columns_print.IndexOf("</p></td>", posInicio);
                 value = (multiple_columns_print.Substring(posInicio, posFinal - posInicio)).Replace(" ", "");
-                cnt = new Counter(CounterType.A4);
                 cnt.Mono = Convert.ToInt32(value);
                 }catch { }
                 try { 
@@ -459,12 +459,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
                 string value = "";
 
                 try { 
+                cnt = new Counter(CounterType.A5);
                 // Creates the A5 counter, so this block must come before the accumulating one.
                 posInicio = (multiple_columns_print.IndexOf("a5-papel comum</p></td>") + "a5-papel comum</p></td>".Length);
                 posInicio = multiple_columns_print.IndexOf("<p>", posInicio) + 3;
                 posFinal = multiple_columns_print.IndexOf("</p></td>", posInicio);
                 value = (multiple_columns_print.Substring(posInicio, posFinal - posInicio)).Replace(" ", "");
-                cnt = new Counter(CounterType.A5);
                 cnt.Mono = Convert.ToInt32(value);
                 }catch { }
                 try { 
@@ -507,13 +507,13 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
                 try
                 {
 
+                cnt = new Counter(CounterType.Legal);
                 // "cio" is the unaccented tail of the size name for Legal. The block creates the
                 // Legal counter that the following entries add to.
                 posInicio = (multiple_columns_print.IndexOf("cio-papel comum</p></td>") + "cio-Papel comum</p></td>".Length);
                 posInicio = multiple_columns_print.IndexOf("<p>", posInicio) + 3;
                 posFinal = multiple_columns_print.IndexOf("</p></td>", posInicio);
                 value = (multiple_columns_print.Substring(posInicio, posFinal - posInicio)).Replace(" ", "");
-                cnt = new Counter(CounterType.Legal);
                 cnt.Mono = Convert.ToInt32(value);
                 }catch { }
                 try
@@ -572,12 +572,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
                 try
                 {
 
+                cnt = new Counter(CounterType.Executive);
                 // Creates the Executive counter that the next block adds to.
                 posInicio = (multiple_columns_print.IndexOf("executivo-papel comum</p></td>") + "Executivo-Papel comum</p></td>".Length);
                 posInicio = multiple_columns_print.IndexOf("<p>", posInicio) + 3;
                 posFinal = multiple_columns_print.IndexOf("</p></td>", posInicio);
                 value = (multiple_columns_print.Substring(posInicio, posFinal - posInicio)).Replace(" ", "");
-                cnt = new Counter(CounterType.Executive);
                 cnt.Mono = Convert.ToInt32(value);
                 }catch { }
                 try { 
@@ -622,12 +622,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
                 try
                 {
 
+                cnt = new Counter(CounterType.Letter);
                 // Creates the Letter counter that the following entries add to.
                 posInicio = (multiple_columns_print.IndexOf("carta-papel comum</p></td>") + "Carta-Papel comum</p></td>".Length);
                 posInicio = multiple_columns_print.IndexOf("<p>", posInicio) + 3;
                 posFinal = multiple_columns_print.IndexOf("</p></td>", posInicio);
                 value = (multiple_columns_print.Substring(posInicio, posFinal - posInicio)).Replace(" ", "");
-                cnt = new Counter(CounterType.Letter);
                 cnt.Mono = Convert.ToInt32(value);
                 }catch { }
                 try { 
