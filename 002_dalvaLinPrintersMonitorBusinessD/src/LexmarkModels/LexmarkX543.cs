@@ -735,8 +735,9 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
             NpapHelper npapHelper = new NpapHelper(this.cj.IpAddressResolved);
             List<int> npapStatus = npapHelper.GetAllSuppliesStatus();
             // The loop stops at Count − 1, so the last supply in the list keeps the status set by
-            // the base. Position i in npapStatus is applied to position i in SuppliesList.
-            for (int i = 0; i < cj.SuppliesList.Count - 1; i++)
+            // the base. Position i in npapStatus is applied to position i in SuppliesList; supplies
+            // beyond its length keep their status too.
+            for (int i = 0; i < cj.SuppliesList.Count - 1 && i < npapStatus.Count; i++)
             {
                 cj.SuppliesList[i].StatusRemain = npapStatus[i];
             }

@@ -31,8 +31,8 @@ public class LexmarkX642e : LexmarkStatistics, IModelWebProvider
         var suppliesStatus = npap.GetAllSuppliesStatus();
 
         // Status is matched to supplies by index, so this depends on the NPAP list being in the
-        // same order as SuppliesList and at least as long.
-        for (var i = 0; i < PrinterDeviceObject.SuppliesList.Count; i++) PrinterDeviceObject.SuppliesList[i].StatusRemain = suppliesStatus[i];
+        // same order as SuppliesList; supplies beyond its length keep their current status.
+        for (var i = 0; i < PrinterDeviceObject.SuppliesList.Count && i < suppliesStatus.Count; i++) PrinterDeviceObject.SuppliesList[i].StatusRemain = suppliesStatus[i];
     }
 
     public string Link => @"http://" + PrinterDeviceObject.IpAddressResolved +
