@@ -59,10 +59,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.OceMo
                     break;
                 }
 
-                // If the same OID comes back more than once, only the first value is kept. This
-                // also avoids the exception Dictionary.Add would throw on a duplicate key.
-                if (!counterListTemp.ContainsKey(oidBase))
-                    counterListTemp.Add(oidBase, counterValue.ToString());
+                // If the same OID comes back more than once, the device is not advancing, so the
+                // walk ends and only the first value is kept. This also avoids the exception
+                // Dictionary.Add would throw on a duplicate key.
+                if (counterListTemp.ContainsKey(oidBase))
+                    break;
+                counterListTemp.Add(oidBase, counterValue.ToString());
 
                 // The next request continues from the OID just stored, so the table is read in the
                 // device's own order, one request per entry.

@@ -62,12 +62,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Canon
                 if (value == null || value.ToString() == string.Empty)
                     break;
 
-                // If the agent returns the same OID twice, only the first value is kept. Calling
-                // Add on a key that is already present would throw.
-                if (!listOid.ContainsKey(nextOid))
-                {
-                    listOid.Add(nextOid, value.ToString());
-                }
+                // If the agent returns the same OID twice, it is not advancing, so the walk ends
+                // and only the first value is kept. Calling Add on a key that is already present
+                // would throw.
+                if (listOid.ContainsKey(nextOid))
+                    break;
+                listOid.Add(nextOid, value.ToString());
 
                 // Fetches the next row. The while test is checked again against the OID that this
                 // call returns.
