@@ -25,7 +25,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
 
             counter = new(CounterType.Total);
             // Total colour adds columns 3 and 2 of the vendor table, and total mono adds columns 5
-            // and 4; the A3 and A4 counters below reuse columns 2, 4 and 5, so changing an OID
+            // and 4; the A3 and A4 counters below reuse columns 2 to 5, so changing an OID
             // here should be matched there.
             counter.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2001.1.1.1.1.11.1.10.170.1.3.1", m_printerDevice);
             counter.Color += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2001.1.1.1.1.11.1.10.170.1.2.1", m_printerDevice);
@@ -54,9 +54,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
             Statistic.AddCounter(m_printerDevice, counter);
 
             counter = new(CounterType.A4);
-            // A4 colour reads row 3 of column 3 while every other vendor OID in this method uses
-            // row 1.
-            counter.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2001.1.1.1.1.11.1.10.170.1.3.3", m_printerDevice);
+            // A4 colour reads row 1 of column 3, like every other vendor OID in this method.
+            counter.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2001.1.1.1.1.11.1.10.170.1.3.1", m_printerDevice);
             // The spot-colour A4 columns (34 and 36) are added here and again reported separately
             // below.
             counter.Color += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2001.1.1.1.1.11.1.10.170.1.34.1", m_printerDevice);
