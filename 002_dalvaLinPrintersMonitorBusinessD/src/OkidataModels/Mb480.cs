@@ -130,9 +130,9 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
                 supply.Unit = 7;
 
                 supply.Level = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2001.1.1.1.1.100.4.1.1.3.1", m_printerDevice);
-                if (direction.ToLower().Contains("down"))
+                if (direction.ToLower().Contains("up"))
                 {
-                    // Counting down means the value is pages used, so remaining = capacity - used,
+                    // Counting up means the value is pages used, so remaining = capacity - used,
                     // e.g. 25000 - 6000 = 19000.
                     supply.Level = supply.MaxCapacity - supply.Level;
                 }
