@@ -253,10 +253,11 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
 
                 try
                 {
-                    // For a missing optional row, IndexOf returns -1 and the start becomes the
-                    // label length minus one instead of failing. The row is skipped only when the
-                    // text found there does not convert.
-                    i = strCounterPapel.IndexOf("A3-Tipo personalizado 6</p></td><td><p>") + "A3-Tipo personalizado 6</p></td><td><p>".Length;
+                    // For a missing optional row, IndexOf returns -1, the start stays -1 and the
+                    // next search throws, so the row is skipped. It is also skipped when the text
+                    // found there does not convert.
+                    i = strCounterPapel.IndexOf("A3-Tipo personalizado 6</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "A3-Tipo personalizado 6</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -265,7 +266,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
 
                 try
                 {
-                    i = strCounterPapel.IndexOf("A3-Tipo personalizado 2</p></td><td><p>") + "A3-Tipo personalizado 2</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("A3-Tipo personalizado 2</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "A3-Tipo personalizado 2</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -329,7 +331,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
 
                 try
                 {
-                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 1</p></td><td><p>") + "A4-Tipo personalizado 1</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 1</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "A4-Tipo personalizado 1</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -337,7 +340,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
                 catch { }
                 try
                 {
-                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 3</p></td><td><p>") + "A4-Tipo personalizado 3</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 3</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "A4-Tipo personalizado 3</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -345,7 +349,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
                 catch { }
                 try
                 {
-                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 4</p></td><td><p>") + "A4-Tipo personalizado 4</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 4</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "A4-Tipo personalizado 4</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -353,7 +358,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
                 catch { }
                 try
                 {
-                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 5</p></td><td><p>") + "A4-Tipo personalizado 5</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 5</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "A4-Tipo personalizado 5</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -361,7 +367,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
                 catch { }
                 try
                 {
-                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 6</p></td><td><p>") + "A4-Tipo personalizado 6</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 6</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "A4-Tipo personalizado 6</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -369,7 +376,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
                 catch { }
                 try
                 {
-                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 2</p></td><td><p>") + "A4-Tipo personalizado 2</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("A4-Tipo personalizado 2</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "A4-Tipo personalizado 2</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -511,7 +519,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
 
                 try
                 {
-                    i = strCounterPapel.IndexOf("A5-Tipo personalizado 6</p></td><td><p>") + "A5-Tipo personalizado 6</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("A5-Tipo personalizado 6</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "A5-Tipo personalizado 6</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -562,7 +571,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
 
                 try
                 {
-                    i = strCounterPapel.IndexOf("cio-Tipo personalizado 6</p></td><td><p>") + "cio-Tipo personalizado 6</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("cio-Tipo personalizado 6</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "cio-Tipo personalizado 6</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -601,7 +611,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
             // Contador de papel Executivo.
             try
             {
-                i = strCounterPapel.IndexOf("Executivo-Papel comum</p></td><td><p>") + "Executivo-Papel comum</p></td><td><p>".Length;
+                i = strCounterPapel.IndexOf("Executivo-Papel comum</p></td><td><p>");
+                i = i < 0 ? -1 : i + "Executivo-Papel comum</p></td><td><p>".Length;
                 f = strCounterPapel.IndexOf("</p></td>", i);
                 string valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
 
@@ -611,7 +622,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
 
                 try
                 {
-                    i = strCounterPapel.IndexOf("Executivo-Tipo personalizado 6</p></td><td><p>") + "Executivo-Tipo personalizado 6</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("Executivo-Tipo personalizado 6</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "Executivo-Tipo personalizado 6</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -626,7 +638,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
 
                     try
                     {
-                        i = strCounterPapelColorido.IndexOf("Executivo-Tipo personalizado 6</p></td><td><p>") + "Executivo-Tipo personalizado 6</p></td><td><p>".Length;
+                        i = strCounterPapelColorido.IndexOf("Executivo-Tipo personalizado 6</p></td><td><p>");
+                        i = i < 0 ? -1 : i + "Executivo-Tipo personalizado 6</p></td><td><p>".Length;
                         f = strCounterPapelColorido.IndexOf("</p></td>", i);
                         valorTag = strCounterPapelColorido.Substring(i, (f - i)).Replace(" ", "");
                         counter.Color += Convert.ToInt32(valorTag);
@@ -656,7 +669,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
 
                 try
                 {
-                    i = strCounterPapel.IndexOf("Carta-Tipo personalizado 6</p></td><td><p>") + "Carta-Tipo personalizado 6</p></td><td><p>".Length;
+                    i = strCounterPapel.IndexOf("Carta-Tipo personalizado 6</p></td><td><p>");
+                    i = i < 0 ? -1 : i + "Carta-Tipo personalizado 6</p></td><td><p>".Length;
                     f = strCounterPapel.IndexOf("</p></td>", i);
                     valorTag = strCounterPapel.Substring(i, (f - i)).Replace(" ", "");
                     counter.Mono += Convert.ToInt32(valorTag);
@@ -760,6 +774,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
         private string DoAuth(string ip)
         {
             string html = "";
+            string loginBody = "login_type=password_only&goto=%2Fcgi-bin%2Fdynamic%2Freports_and_information.html&accid=13&password=" + Uri.EscapeDataString(cj.HttpCredential.Password ?? string.Empty);
 
             System.Text.StringBuilder packetSB = new System.Text.StringBuilder();
 
@@ -771,12 +786,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
             packetSB.Append("User-Agent: Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.1; Trident/4.0; GTB6; SLCC2; .NET CLR 2.0.50727; .NET CLR 3.5.30729; .NET CLR 3.0.30729; Media Center PC 6.0; OfficeLiveConnector.1.4; OfficeLivePatch.1.3; InfoPath.2; FDM; MS-RTC LM 8; MS-RTC EA 2) chromeframe/5.0.342.0\r\n");
             packetSB.Append("Accept-Encoding: gzip, deflate\r\n");
             packetSB.Append("Host: " + ip + "\r\n");
-            packetSB.Append("Content-Length: 108\r\n");
+            packetSB.Append("Content-Length: " + System.Text.Encoding.UTF8.GetByteCount(loginBody) + "\r\n");
             packetSB.Append("Connection: Keep-Alive\r\n");
             packetSB.Append("Cache-Control: no-cache\r\n");
             packetSB.Append("\r\n");
-            // The request body is sent exactly as built, with nothing URL-encoded.
-            packetSB.Append("login_type=password_only&goto=%2Fcgi-bin%2Fdynamic%2Freports_and_information.html&accid=13&password="+ cj.IpAddressResolved);          
+            // The password is URL-escaped as in the C734 login; the rest of the body is sent as built.
+            packetSB.Append(loginBody);          
 
             html = packetSB.ToString();
 
