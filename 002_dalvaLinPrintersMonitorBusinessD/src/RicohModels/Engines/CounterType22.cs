@@ -20,15 +20,15 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
 
         public override void LoadCountersList()
         {
-            // The returned list is built but never filled, so this test always takes the SNMP
-            // branch; the web counters reach the device only through the AddCounter calls inside.
+            // The returned list is built but never filled; it is null only when the page could not
+            // be downloaded. The web counters reach the device through the AddCounter calls inside.
             var list = TryToGetWebCounters();
 
             if (list != null && list.Count > 0)
             {
                 _printerDevice.CountersList = list;
             }
-            else
+            else if (list == null)
             {
                 //2, 19, 3, 0
                 var c = new Counter(CounterType.FaxReceived);
@@ -118,9 +118,10 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Ricoh
                     Statistic.AddCounter(_printerDevice, counter);
                 }
 
+                return result;
             }
 
-            return result;
+            return null;
         }
 
         /// <summary>
