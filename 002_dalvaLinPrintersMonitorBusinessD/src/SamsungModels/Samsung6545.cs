@@ -69,8 +69,9 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Samsu
                 }
                 catch
                 {
-                    // A page without these markers returns without adding any counters, General
-                    // included, and without the default engine.
+                    // A page without these markers adds no HTML counters and falls back to the
+                    // default engine.
+                    GetCountersFromDefaultEngine();
                     return;
                 }
 
