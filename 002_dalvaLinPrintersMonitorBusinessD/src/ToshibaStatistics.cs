@@ -260,6 +260,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
                     if (counter1.Color > 0)
                     {
                         counterPrint.Color += counter1.Color;
+                        counterPrint.Mono += counter1.Mono;
                     }
                     else
                     {
@@ -287,7 +288,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
             AddCounter(this.Printer, counterA4Copy);
 
             Counter counterCopy = new Counter(CounterType.Copy);
-            // Same colour-or-mono rule as the Print sum, applied to the A3/A4 copy counters.
+            // Same colour-and-mono sum as the Print total, applied to the A3/A4 copy counters.
             foreach (var counter1 in Printer.CountersList)
             {
                 if (counter1.Type == CounterType.A4Copy || counter1.Type == CounterType.A3Copy)
@@ -295,6 +296,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
                     if (counter1.Color > 0)
                     {
                         counterCopy.Color += counter1.Color;
+                        counterCopy.Mono += counter1.Mono;
                     }
                     else
                     {

@@ -28,7 +28,7 @@ namespace dalvaLin.PrintersMonitor.Tests
         }
 
         [Fact]
-        public void Engine_counters_sum_print_and_copy_as_colour_or_mono_per_size()
+        public void Engine_counters_sum_print_and_copy_as_colour_and_mono_per_size()
         {
             PrinterDevice device = SimulatedPrinters.Device("toshiba-estudio5005ac");
             Statistic.GetInstance(device).LoadCountersList();
@@ -36,9 +36,9 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.Equal(5000, Find(device, CounterType.General).Total);
             Assert.Equal((115, 100, 15), Tuple(Find(device, CounterType.A3AndBiggerSizes)));
             Assert.Equal((3220, 3000, 220), Tuple(Find(device, CounterType.A4)));
-            // A3 print has colour pages, so only its colour counts; A4 print has none, so its mono.
-            Assert.Equal((1508, 1500, 8), Tuple(Find(device, CounterType.Print)));
-            Assert.Equal((902, 900, 2), Tuple(Find(device, CounterType.Copy)));
+            // Print and Copy add the mono and colour pages of both sizes.
+            Assert.Equal((1558, 1550, 8), Tuple(Find(device, CounterType.Print)));
+            Assert.Equal((942, 940, 2), Tuple(Find(device, CounterType.Copy)));
             Assert.Equal(12, Find(device, CounterType.A3FaxReceived).Total);
             Assert.Equal(34, Find(device, CounterType.A4FaxReceived).Total);
             Assert.Equal(525, Find(device, CounterType.Scan).Total);
@@ -72,7 +72,7 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.True(device.IsColor && device.IsScan && device.IsFax && device.IsCopier);
             Assert.False(device.IsDuplex);
             Assert.Equal(7000, Find(device, CounterType.General).Total);
-            Assert.Equal((1508, 1500, 8), Tuple(Find(device, CounterType.Print)));
+            Assert.Equal((1558, 1550, 8), Tuple(Find(device, CounterType.Print)));
             Assert.Equal(2, device.SuppliesList.Count);
         }
 
