@@ -296,7 +296,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 							{
 								ix = supply.Description.IndexOf("genuine xerox") + "genuine xerox".Length + 1;
 								fx = supply.Description.Length - ix;
-								supply.Description = supply.Description.Substring(ix, fx).Trim() + " (" + supply.PartNumber + ")";
+								supply.Description = supply.Description.Substring(ix, fx).Trim();
 							}
 						}
 					}
@@ -340,14 +340,19 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 								continue;
 							}
 							else
+							{
 								fx = supply.Description.IndexOf("(") - ix;
+								supply.PartNumber = supply.Description.Substring(ix, fx).Trim();
+								supply.Description = supply.Description.Substring(0, supply.Description.IndexOf(",")) + " (" + supply.PartNumber + ")";
+							}
 						}
 					}
 					else
 									if (supply.Description.ToLower().IndexOf("reorder number") > -1 && supply.Description.ToLower().IndexOf("reorder numbers") == -1)
 					{
 						// (Reorder Number 113R00737; YA-Non-Show; Pack of 6
-						supply.PartNumber = supply.Description.Substring(supply.Description.LastIndexOf(" ")).Trim();
+						int rn = supply.Description.ToLower().IndexOf("reorder number") + "reorder number".Length;
+						supply.PartNumber = supply.Description.Substring(rn).Trim().Split(' ', ';')[0];
 						supply.Description = supply.Description.Substring(0, supply.Description.IndexOf(",")) + "(" + supply.PartNumber + ")";
 					}
 					else
@@ -361,7 +366,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 						}
 						else
 						{
-							supply.PartNumber = supply.Description.Substring(supply.Description.LastIndexOf(","));
+							int rns = supply.Description.ToLower().IndexOf("reorder numbers") + "reorder numbers".Length;
+							supply.PartNumber = supply.Description.Substring(rns).Trim().Split(' ', ';', ',')[0];
 						}
 						supply.Description = supply.Description.Substring(0, supply.Description.IndexOf(",")) + "(" + supply.PartNumber + ")";
 					}

@@ -249,7 +249,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                     else if (sup.Description.ToLower().IndexOf("reorder number") > -1
                             && sup.Description.ToLower().IndexOf("reorder numbers") == -1)
                     {
-                        sup.PartNumber = sup.Description.Substring(sup.Description.LastIndexOf(" ")).Trim();
+                        int rn = sup.Description.ToLower().IndexOf("reorder number") + "reorder number".Length;
+                        sup.PartNumber = sup.Description.Substring(rn).Trim().Split(' ', ';')[0];
                         sup.Description = sup.Description.Substring(0, sup.Description.IndexOf(",")) + "(" + sup.PartNumber + ")";
                     }
                     else if (sup.Description.ToLower().IndexOf("reorder numbers") > -1)
@@ -260,10 +261,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                         }
                         else
                         {
-                            int idx = sup.Description.LastIndexOf(",");
-                            // This keeps the leading comma; it is removed when PartNumber is
-                            // cleaned after the try.
-                            sup.PartNumber = sup.Description.Substring(idx);
+                            int idx = sup.Description.ToLower().IndexOf("reorder numbers") + "reorder numbers".Length;
+                            sup.PartNumber = sup.Description.Substring(idx).Trim().Split(' ', ';', ',')[0];
                         }
 
                         sup.Description = sup.Description.Substring(0, sup.Description.IndexOf(",")) + "(" + sup.PartNumber + ")";

@@ -313,7 +313,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                     else
                         if (rec.Description.ToLower().IndexOf("reorder number") > -1 && rec.Description.ToLower().IndexOf("reorder numbers") == -1)
                     {
-                        rec.PartNumber = rec.Description.Substring(rec.Description.LastIndexOf(" ")).Trim();
+                        int rn = rec.Description.ToLower().IndexOf("reorder number") + "reorder number".Length;
+                        rec.PartNumber = rec.Description.Substring(rn).Trim().Split(' ', ';')[0];
                         rec.Description = rec.Description.Substring(0, rec.Description.IndexOf(","));
                         rec.Description = rec.Description + "(" + rec.PartNumber + ")";
                     }
@@ -329,7 +330,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                             }
                             else
                             {
-                                rec.PartNumber = rec.Description.Substring(rec.Description.LastIndexOf(","));
+                                int rns = rec.Description.ToLower().IndexOf("reorder numbers") + "reorder numbers".Length;
+                                rec.PartNumber = rec.Description.Substring(rns).Trim().Split(' ', ';', ',')[0];
                             }                            
                             rec.Description = rec.Description.Substring(0, rec.Description.IndexOf(","));                            
                             rec.Description = rec.Description + "(" + rec.PartNumber + ")";

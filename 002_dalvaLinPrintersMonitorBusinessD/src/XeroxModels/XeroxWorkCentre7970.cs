@@ -389,7 +389,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                     else if (supply.Description.ToLower().IndexOf("reorder number") > -1
                         && supply.Description.ToLower().IndexOf("reorder numbers") == -1)
                     {
-                        supply.PartNumber = supply.Description.Substring(supply.Description.LastIndexOf(" ")).Trim();
+                        int rn = supply.Description.ToLower().IndexOf("reorder number") + "reorder number".Length;
+                        supply.PartNumber = supply.Description.Substring(rn).Trim().Split(' ', ';')[0];
                         supply.Description = supply.Description.Substring(0, supply.Description.IndexOf(",")) + "(" + supply.PartNumber + ")";
                     }
                     else if (supply.Description.ToLower().IndexOf("reorder numbers") > -1)
@@ -401,9 +402,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                         }
                         else
                         {
-                            // Keeps the leading comma, which is removed by the cleanup after the
-                            // try.
-                            supply.PartNumber = supply.Description.Substring(supply.Description.LastIndexOf(","));
+                            int rns = supply.Description.ToLower().IndexOf("reorder numbers") + "reorder numbers".Length;
+                            supply.PartNumber = supply.Description.Substring(rns).Trim().Split(' ', ';', ',')[0];
                         }
                         supply.Description = supply.Description.Substring(0, supply.Description.IndexOf(",")) + "(" + supply.PartNumber + ")";
                     }
