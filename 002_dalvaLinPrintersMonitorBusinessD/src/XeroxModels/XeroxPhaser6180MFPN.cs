@@ -103,15 +103,15 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 
 			strIndexPrint = "1";
 
-			// GetSubUnit defaults every slot to "0", so these non-empty checks always pass, and
-			// index "0" is then used when no sub-unit was found.
-			if (strSubUnits[0] != null && strSubUnits[0].Length > 0)
+			// GetSubUnit defaults every slot to "0", so a slot still at "0" means no sub-unit was
+			// found and its index stays empty.
+			if (strSubUnits[0] != null && strSubUnits[0].Length > 0 && strSubUnits[0] != "0")
 				strIndexCopy = strSubUnits[0];
 
-			if (strSubUnits[2] != null && strSubUnits[2].Length > 0)
+			if (strSubUnits[2] != null && strSubUnits[2].Length > 0 && strSubUnits[2] != "0")
 				strIndexInternetFax = strSubUnits[2];
 
-			if (strSubUnits[3] != null && strSubUnits[3].Length > 0)
+			if (strSubUnits[3] != null && strSubUnits[3].Length > 0 && strSubUnits[3] != "0")
 				strIndexScanner = strSubUnits[3];
 
 			Counter counterGeneral = new Counter( CounterType.General );
