@@ -126,6 +126,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
             // that could also match it.
             foreach (Supply sup in this.PrinterDevice.SuppliesList)
             {
+                bool skipCapacityTable = false;
                 try
                 {
                     if (sup.Description.ToLower().IndexOf("p/n") > -1)
@@ -162,14 +163,14 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                         {
                             // For descriptions marked "110 v", the part number is taken as the 14
                             // characters before the last space, up to the last "(". The part is
-                            // then set and the capacity lookup is skipped through continue.
+                            // then set and the capacity lookup is skipped.
                             if (sup.Description.ToLower().IndexOf("110 v") > -1)
                             {
                                 idxin = idxin - 14;
                                 indLen = sup.Description.LastIndexOf("(");
                                 sup.PartNumber = sup.Description.Substring(idxin, indLen - idxin).Trim();
                                 sup.Description = sup.Description.Substring(0, sup.Description.IndexOf(",")) + " (" + sup.PartNumber + ")";
-                                continue;
+                                skipCapacityTable = true;
                             }
                             // When "(" is present, the part number runs from the last space to the
                             // first "(". This only works if that "(" comes after the last space.
@@ -194,7 +195,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                             {
                                 idxin = sup.Description.ToLower().IndexOf("genuine xerox") + "genuine xerox".Length + 1;
                                 indLen = sup.Description.Length - idxin;
-                                sup.Description = sup.Description.Substring(idxin, indLen).Trim() + " (" + sup.PartNumber + ")";
+                                sup.Description = sup.Description.Substring(idxin, indLen).Trim();
                             }
                         }
                     }
@@ -241,9 +242,14 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                                 indLen = sup.Description.LastIndexOf("(");
                                 sup.PartNumber = sup.Description.Substring(idxin, indLen - idxin).Trim();
                                 sup.Description = sup.Description.Substring(0, sup.Description.IndexOf(",")) + " (" + sup.PartNumber + ")";
-                                continue;
+                                skipCapacityTable = true;
                             }
-                            indLen = sup.Description.IndexOf("(") - idxin;
+                            else
+                            {
+                                indLen = sup.Description.IndexOf("(") - idxin;
+                                sup.PartNumber = sup.Description.Substring(idxin, indLen).Trim();
+                                sup.Description = sup.Description.Substring(0, sup.Description.IndexOf(",")) + " (" + sup.PartNumber + ")";
+                            }
                         }
                     }
                     else if (sup.Description.ToLower().IndexOf("reorder number") > -1
@@ -284,7 +290,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                     // Fixed capacities by part number, skipped for the 6400X and for toner. A part
                     // number not listed keeps its SNMP capacity.
                     if ((this.PrinterDevice.Model.ToLower() != "workcentre 6400x")
-                            && (sup.Type != SupplyType.Toner))
+                            && (sup.Type != SupplyType.Toner) && !skipCapacityTable)
                     {
                         switch ((sup.PartNumber).ToLower())
                         {
