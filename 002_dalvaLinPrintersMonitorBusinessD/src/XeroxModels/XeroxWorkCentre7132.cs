@@ -191,6 +191,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
             // above; each description is tidied once and a part or serial number pulled from it.
             foreach (Supply rec in device.SuppliesList)
             {
+                bool skipCapacityTable = false;
                 try
                 {
                     if (rec.Description.ToLower().IndexOf("p/n") > -1)
@@ -217,14 +218,14 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                             if (rec.Description.ToLower().IndexOf("110 v") > -1)
                             {
                                 // For the "110 V" form the part number is taken from 14 characters
-                                // before the last space up to the last "(", and the continue skips
-                                // the part number cleanup and capacity lookup for this supply.
+                                // before the last space up to the last "(", and the capacity lookup
+                                // is skipped for this supply.
                                 p1 = p1 - 14;
                                 p2 = rec.Description.LastIndexOf("(");
                                 rec.PartNumber = rec.Description.Substring(p1, (p2 - p1)).Trim();
                                 rec.Description = rec.Description.Substring(0, rec.Description.IndexOf(","));
                                 rec.Description = rec.Description + " (" + rec.PartNumber + ")";
-                                continue;
+                                skipCapacityTable = true;
                             }
                             p2 = rec.Description.IndexOf("(") - p1;
                         }
@@ -250,7 +251,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                             {
                                 p1 = rec.Description.IndexOf("genuine xerox") + "genuine xerox".Length + 1;
                                 p2 = rec.Description.Length - p1;
-                                rec.Description = rec.Description.Substring(p1, p2).Trim() + " (" + rec.PartNumber + ")";
+                                rec.Description = rec.Description.Substring(p1, p2).Trim();
                             }
                         }
                     }
@@ -305,9 +306,16 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                                 rec.PartNumber = rec.Description.Substring(p1, (p2 - p1)).Trim();
                                 rec.Description = rec.Description.Substring(0, rec.Description.IndexOf(","));
                                 rec.Description = rec.Description + " (" + rec.PartNumber + ")";
-                                continue;
+                                skipCapacityTable = true;
                             }
-                            p2 = rec.Description.IndexOf("(") - p1;
+                            else
+                            {
+                                p2 = rec.Description.IndexOf("(") - p1;
+                                string pn = rec.Description.Substring(p1, p2).Trim();
+                                rec.PartNumber = pn;
+                                rec.Description = rec.Description.Substring(0, rec.Description.IndexOf(","));
+                                rec.Description = rec.Description + " (" + rec.PartNumber + ")";
+                            }
                         }
                     }
                     else
@@ -356,7 +364,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                 {
                     // Capacities from the part number table apply to every supply except toner,
                     // and not at all on the model named here.
-                    if (device.Model.ToLower() != "workcentre 6400x" && rec.Type != SupplyType.Toner)
+                    if (device.Model.ToLower() != "workcentre 6400x" && rec.Type != SupplyType.Toner && !skipCapacityTable)
                     {
                         // The switch lower-cases the part number, so lookup ignores case; an
                         // unknown part number keeps the capacity reported by the device.
