@@ -256,6 +256,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 
             foreach (Supply supply in device.SuppliesList)
             {
+                bool skipCapacityTable = false;
                 try
                 {
                     // The branch order matters: "p/n" is tested before "sn", which is tested
@@ -288,10 +289,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 
                                 supply.PartNumber = supply.Description.Substring(startIndex, totalCharacters - startIndex).Trim();
                                 supply.Description = supply.Description.Substring(0, supply.Description.IndexOf(",")) + " (" + supply.PartNumber + ")";
-                                // This is a break, not a continue. It ends the whole supply loop,
-                                // so every later supply skips part-number parsing, capacity lookup
-                                // and status calculation.
-                                break;
+                                // The capacity lookup is skipped for this supply.
+                                skipCapacityTable = true;
                             }
 
                             totalCharacters = supply.Description.IndexOf("(") - startIndex;
@@ -322,7 +321,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                                 startIndex = supply.Description.IndexOf("genuine xerox") + "genuine xerox".Length + 1;
                                 totalCharacters = supply.Description.Length - startIndex;
 
-                                supply.Description = supply.Description.Substring(startIndex, totalCharacters).Trim() + " (" + supply.PartNumber + ")";
+                                supply.Description = supply.Description.Substring(startIndex, totalCharacters).Trim();
                             }
                         }
                     }
@@ -377,13 +376,16 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 
                                 supply.PartNumber = supply.Description.Substring(startIndex, totalCharacters - startIndex).Trim();
                                 supply.Description = supply.Description.Substring(0, supply.Description.IndexOf(",")) + " (" + supply.PartNumber + ")";
-                                // continue skips the comma cleanup, the capacity lookup and the
-                                // status calculation for this supply.
-                                continue;
+                                // The capacity lookup is skipped for this supply.
+                                skipCapacityTable = true;
                             }
-                            // On this path the part number is never set. The start index and count
-                            // computed here are not used afterwards.
-                            totalCharacters = supply.Description.IndexOf("(") - startIndex;
+                            else
+                            {
+                                // The part number runs from the last space to the first "(".
+                                totalCharacters = supply.Description.IndexOf("(") - startIndex;
+                                supply.PartNumber = supply.Description.Substring(startIndex, totalCharacters).Trim();
+                                supply.Description = supply.Description.Substring(0, supply.Description.IndexOf(",")) + " (" + supply.PartNumber + ")";
+                            }
                         }
                     }
                     else if (supply.Description.ToLower().IndexOf("reorder number") > -1
@@ -424,7 +426,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
                 if (supply.PartNumber.Length > 0)
                 {
                     //Se for tonner, utilizamos a capacidade gravada no SNMP da impressora. 
-                    if (device.Model.ToLower() != "workcentre 6400x" && supply.Type != SupplyType.Toner)
+                    if (device.Model.ToLower() != "workcentre 6400x" && supply.Type != SupplyType.Toner && !skipCapacityTable)
                     {
                         // Capacities are keyed by lowercase part number. Unknown part numbers keep
                         // the capacity read from SNMP.
@@ -643,9 +645,10 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
         private string GetPartNumberOnSupply(Supply supply)
         {
             // Takes the text after the first uppercase "PN" up to the first ";". If there is no
-            // ";", Remove throws, and the exception is not caught in this loop.
+            // ";", the whole remaining text is returned.
             string partNumber = supply.PartNumber.Substring(supply.PartNumber.IndexOf("PN") + 2).Trim();
-            return partNumber.Remove(partNumber.IndexOf(";"));
+            int endIndex = partNumber.IndexOf(";");
+            return endIndex < 0 ? partNumber : partNumber.Remove(endIndex);
         }
 
     }
