@@ -2366,11 +2366,9 @@ public enum CounterType
     C_947 = 2102,
 
     /// <summary>
-    /// This value is also used by C_836, since both are 2003. Enum.ToString and Enum.GetName may
-    /// return either name for 2003, and a switch statement cannot have a case label for each of
-    /// them.
+    /// This value follows C_947 (2102) and is not shared with any other member.
     /// </summary>
-    C_948 = 2003,
+    C_948 = 2103,
 
     C_949 = 2104,
 
