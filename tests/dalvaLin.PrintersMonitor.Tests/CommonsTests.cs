@@ -30,6 +30,9 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.True(manager.DiscardEventRulesTest("Jam in tray 2", 8));
             Assert.False(manager.DiscardEventRulesTest("Jam in tray ", 8));
             Assert.False(new EventsRulesManager().DiscardEventRulesTest("Toner low", 808));
+            // Characters other than * and ? are taken literally.
+            Assert.True(Rules(("Toner (black*", 808)).DiscardEventRulesTest("Toner (black) low", 808));
+            Assert.False(Rules(("Tray 1.", 8)).DiscardEventRulesTest("Tray 1x", 8));
         }
 
         [Fact]

@@ -33,14 +33,15 @@ namespace dalvaLin.PrintersMonitor.Business.Commons.Events
         
         /// <summary>
         /// Each get builds a new Regex from RuleText. "*" means any run of text, "?" one character,
-        /// and "[" is escaped. The pattern is anchored only at the start, so "error*" also matches
-        /// "error 5 jam". The pattern is lowercased to match the lowercased input.
+        /// and every other character is matched literally. The pattern is anchored only at the
+        /// start, so "error*" also matches "error 5 jam". The pattern is lowercased to match the
+        /// lowercased input.
         /// </summary>
         public Regex Regex
         {
             get
             {
-                _regex = new Regex("^" + _ruleText.Replace("*", ".*").Replace("[", "\\[").Replace("?", ".").ToLowerInvariant());
+                _regex = new Regex("^" + System.Text.RegularExpressions.Regex.Escape(_ruleText.ToLowerInvariant()).Replace("\\*", ".*").Replace("\\?", "."));
                 return _regex;
             }
             set { _regex = value; }
