@@ -154,7 +154,7 @@ public class HLL5212DN : BrotherStatistics
         base.LoadCountersList();
 
         foreach (var counter in this.PrinterDevice.CountersList.ToList())
-            switch ((CounterType)counter.Type)
+            switch (counter.Type)
             {
                 case CounterType.General:
                     // The general counter keeps only its total; its mono and color split are

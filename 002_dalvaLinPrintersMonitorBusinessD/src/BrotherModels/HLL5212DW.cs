@@ -153,7 +153,7 @@ public class HLL5212DW : BrotherStatistics
         // Only mono is cleared on the general counter; color is left as the base set it. Print
         // counters are not removed here.
         foreach (var counter in this.PrinterDevice.CountersList.ToList())
-            if ((CounterType)counter.Type == CounterType.General)
+            if (counter.Type == CounterType.General)
                 counter.Mono = 0;
             else if (counter.Type.Equals(CounterType.Copy) ||
                      counter.Type.Equals(CounterType.FaxReceived))

@@ -32,17 +32,17 @@ public class HLL6202DW : BrotherStatistics
 
         foreach (var counter in new List<Counter>(this.PrinterDevice.CountersList))
         {
-            if ((CounterType)counter.Type == CounterType.Print ||
-                (CounterType)counter.Type == CounterType.Copy ||
-                (CounterType)counter.Type == CounterType.FaxReceived)
+            if (counter.Type == CounterType.Print ||
+                counter.Type == CounterType.Copy ||
+                counter.Type == CounterType.FaxReceived)
                 this.PrinterDevice.CountersList.Remove(counter);
 
             // Unknown-paper counters are reported as the Others paper-size type.
-            if ((CounterType)counter.Type == CounterType.UnknownPaper) counter.Type = CounterType.Others;
+            if (counter.Type == CounterType.UnknownPaper) counter.Type = CounterType.Others;
 
             // This check still runs on counters removed above, which is harmless because those
             // types never match General.
-            if ((CounterType)counter.Type == CounterType.General) counter.Mono = 0;
+            if (counter.Type == CounterType.General) counter.Mono = 0;
         }
 
         //Impressos

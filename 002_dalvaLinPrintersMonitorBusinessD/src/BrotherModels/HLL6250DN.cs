@@ -127,7 +127,7 @@ public class HLL6250DN : BrotherStatistics
             // match by substring. Accepted supplies are added through Statistic rather than by
             // replacing the list.
             foreach (var sup in pmim.SuppliesList)
-                if ((SupplyType)sup.Type == SupplyType.PhotoConductor || (SupplyType)sup.Type == SupplyType.Toner ||
+                if (sup.Type == SupplyType.PhotoConductor || sup.Type == SupplyType.Toner ||
                     sup.Description.ToLower().Equals("fuser") || sup.Description.ToLower().Contains("pf kit") ||
                     sup.Description.ToLower().Equals("laser"))
                     Statistic.AddSupply(this.PrinterDevice, sup);
