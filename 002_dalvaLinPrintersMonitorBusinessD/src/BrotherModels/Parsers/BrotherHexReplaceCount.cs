@@ -72,7 +72,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                 // discarded. For example, 11 tokens with groups 5 give 2 rows.
                 string[,] lSet = new string[(Math.Abs(lTab.Length / groups)), groups];
 
-                int G = 0;
+                int tokenIndex = 0;
                 if (lSet.Length > 0)
                 {
                     try
@@ -81,9 +81,9 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                         {
                             for (int j = 0; j < groups; j++)
                             {
-                                if (G >= lTab.Length) break;
-                                lSet[i, j] = lTab[G];
-                                G++;
+                                if (tokenIndex >= lTab.Length) break;
+                                lSet[i, j] = lTab[tokenIndex];
+                                tokenIndex++;
                             }
                         }
                     }
