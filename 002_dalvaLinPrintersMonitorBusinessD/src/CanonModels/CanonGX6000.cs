@@ -43,7 +43,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Canon
 
         public override string GetFirmwareVersion()
         {
-            // Not wrapped in try, so an SNMP failure reaches the caller; a missing object gives an empty string.
+            // Not wrapped in try, so an SNMP failure reaches the caller; a missing object gives
+            // an empty string.
             return SnmpHelper.GetResponse(".1.3.6.1.4.1.1602.1.1.1.4.0", this.printerDevice)?.ToString() ?? string.Empty;
         }
 

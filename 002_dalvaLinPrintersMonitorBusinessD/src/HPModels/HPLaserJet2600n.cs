@@ -473,7 +473,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.HPMod
                     string print = printExtractorHTML1.Substring(startIndex, endIndex - startIndex).Trim();
                     counter.Mono = counter.Total - counter.Color;
                     
-                    // As in the English branch, the Total counter is added first, then the General one.
+                    // As in the English branch, the Total counter is added first, then the General
+                    // one.
                     Statistic.AddCounter(_device, counter);
 
                     Counter countergeral = new Counter(CounterType.General);

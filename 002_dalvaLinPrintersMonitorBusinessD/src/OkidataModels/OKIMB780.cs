@@ -790,7 +790,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
             packetSB.Append("Connection: Keep-Alive\r\n");
             packetSB.Append("Cache-Control: no-cache\r\n");
             packetSB.Append("\r\n");
-            // The password is URL-escaped as in the C734 login; the rest of the body is sent as built.
+            // The password is URL-escaped as in the C734 login; the rest of the body is sent as
+            // built.
             packetSB.Append(loginBody);          
 
             html = packetSB.ToString();

@@ -146,7 +146,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 
         private string GetPartNumberOnSupply(Supply supply)
         {
-            // Finds "pn" without regard to case. Without a ";" after it, the rest of the text is kept.
+            // Finds "pn" without regard to case. Without a ";" after it, the rest of the text is
+            // kept.
             string partNumber = supply.PartNumber.Substring(supply.PartNumber.ToLower().IndexOf("pn") + 2).Trim();
             int endIndex = partNumber.IndexOf(";");
             return endIndex < 0 ? partNumber : partNumber.Remove(endIndex);
