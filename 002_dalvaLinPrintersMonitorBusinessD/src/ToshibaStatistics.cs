@@ -258,14 +258,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
                 if (counter1.Type == CounterType.A4Print || counter1.Type == CounterType.A3Print)
                 {
                     if (counter1.Color > 0)
-                    {
                         counterPrint.Color += counter1.Color;
-                        counterPrint.Mono += counter1.Mono;
-                    }
-                    else
-                    {
-                        counterPrint.Mono += counter1.Mono;
-                    }
+                    counterPrint.Mono += counter1.Mono;
                     // The total is recomputed after every matching counter, so it ends as mono +
                     // colour, not the device total.
                     counterPrint.Total = counterPrint.Mono + counterPrint.Color;
@@ -294,14 +288,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers
                 if (counter1.Type == CounterType.A4Copy || counter1.Type == CounterType.A3Copy)
                 {
                     if (counter1.Color > 0)
-                    {
                         counterCopy.Color += counter1.Color;
-                        counterCopy.Mono += counter1.Mono;
-                    }
-                    else
-                    {
-                        counterCopy.Mono += counter1.Mono;
-                    }
+                    counterCopy.Mono += counter1.Mono;
                     counterCopy.Total = counterCopy.Mono + counterCopy.Color;
                 }
             }
