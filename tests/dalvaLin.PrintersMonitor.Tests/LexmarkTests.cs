@@ -13,7 +13,8 @@ namespace dalvaLin.PrintersMonitor.Tests
     /// <summary>
     /// Lexmark and Dell readers: lexmark-x560n over SNMP; lexmark-c734 whose statistics page comes
     /// after a login over a raw socket (stubs/printers/web/lexmark-c734 on 127.0.0.21); lexmark-x642e
-    /// whose supplies' status comes over NPAP (stubs/printers/web/lexmark-x642e on 127.0.0.22); and
+    /// whose supplies' status comes over NPAP (stubs/printers/web/lexmark-x642e on 127.0.0.22);
+    /// lexmark-c736's Spanish settings page (stubs/printers/web/lexmark-c736 on 127.0.0.23); and
     /// dell-2330dn and dell-5110cn over SNMP. The two stand-ins pass SNMP on to the simulated
     /// printers, so each of those printers is one address.
     /// </summary>
@@ -21,6 +22,7 @@ namespace dalvaLin.PrintersMonitor.Tests
     {
         private const string C734Address = "127.0.0.21";
         private const string X642eAddress = "127.0.0.22";
+        private const string C736Address = "127.0.0.23";
 
         private static (int Total, int Mono, int Color) Count(PrinterDevice device, CounterType type)
         {
@@ -84,6 +86,18 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.Equal(3, Count(device, CounterType.ScanToFax).Total);
             Assert.Equal(new[] { 20, 5 }, device.CountersList.Where(c => c.Type == CounterType.ScanToStorage).Select(c => c.Total));
             Assert.Equal("Black Cartridge 80", device.SuppliesList.Select(s => s.Description + " " + s.StatusRemain).Single());
+        }
+
+        [Fact]
+        public void C736_reads_a_Spanish_settings_page_in_the_case_it_was_sent()
+        {
+            PrinterDevice device = At("lexmark-c736", C736Address);
+            new LexmarkC736(device).LoadCountersList();
+
+            Assert.Equal(5200, Count(device, CounterType.General).Total);
+            Assert.Equal((4000, 3000, 1000), Count(device, CounterType.Print));
+            Assert.Equal((1000, 800, 200), Count(device, CounterType.Copy));
+            Assert.Equal(1400, Count(device, CounterType.Duplex).Total);
         }
 
         [Fact]

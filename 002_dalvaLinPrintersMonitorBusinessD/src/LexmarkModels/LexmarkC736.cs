@@ -56,9 +56,11 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
             httpInspector.Cookies = new Cookie[] { new Cookie("lexlang", "16") };
             
             string strHttp = string.Empty;
-            // The whole page is lower-cased here, so every marker searched for later must also be
-            // lower case to match. Request failures are rethrown to the caller unchanged.
-            try { strHttp = httpInspector.RequestHTML().ToLower(); }
+            string strHttpAsSent = string.Empty;
+            // The page is lower-cased for the language check and the English and Portuguese
+            // parsers, whose markers are lower case. The Spanish parser's markers keep the page's
+            // own case, so it gets the page as sent. Request failures are rethrown unchanged.
+            try { strHttpAsSent = httpInspector.RequestHTML(); strHttp = strHttpAsSent.ToLower(); }
             catch { throw; }
             //*********************
             switch (GetLanguageHtmlParser(strHttp))
@@ -67,7 +69,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Lexma
                     cj.CountersList = GetCountersListHtmlParserInEnglish(strHttp);
                     break;
                 case Language.ES_ES:
-                    cj.CountersList = GetCountersListHtmlParserInEspanol(strHttp);
+                    cj.CountersList = GetCountersListHtmlParserInEspanol(strHttpAsSent);
                     break;
                 case Language.PT_BR:
                     cj.CountersList = GetCountersListHtmlParserInPortuguese(strHttp);
