@@ -1,6 +1,7 @@
 using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Printer;
 using dalvaLin.PrintersMonitor.Business.DeviceStatistics;
+using dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.KyoceraModels;
 using Xunit;
 
 namespace dalvaLin.PrintersMonitor.Tests
@@ -80,6 +81,19 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.Equal((2017, 170, 0), Tuple(Find(device, CounterType.UnknownPaper)));
             Assert.Equal((51500, 51500, 0), Tuple(Find(device, CounterType.Print)));
             Assert.Equal("TK-3130", Assert.Single(device.SuppliesList).Description);
+        }
+
+        [Fact]
+        public void FSC5250DN_books_each_paper_size_once_when_supplies_are_read_after_counters()
+        {
+            PrinterDevice device = SimulatedPrinters.Device("kyocera-fs4300dn");
+            var reader = new KyoceraFSC5250DN(device);
+            reader.LoadCountersList();
+            reader.LoadSuppliesList();
+
+            Assert.Equal((1004, 40, 0), Tuple(Find(device, CounterType.Folio)));
+            Assert.Equal((2017, 170, 0), Tuple(Find(device, CounterType.UnknownPaper)));
+            Assert.Equal("TK-3130", Assert.Single(device.SuppliesList).PartNumber);
         }
 
         [Fact]
