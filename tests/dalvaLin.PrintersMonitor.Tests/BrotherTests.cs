@@ -81,6 +81,17 @@ namespace dalvaLin.PrintersMonitor.Tests
                 device.SuppliesList.Select(s => s.Description + " " + s.Type + " " + s.StatusRemain));
         }
 
+        [Fact]
+        public void MFCJ4310DW_books_a_coded_paper_table_by_its_codes_and_not_as_A3()
+        {
+            PrinterDevice device = SimulatedPrinters.Device("brother-mfcj4310dw");
+            new MFCJ4310DW(device).LoadCountersList();
+
+            Assert.DoesNotContain(device.CountersList, c => c.Type == CounterType.A3 || c.Type == CounterType.Other_Paper);
+            Assert.Equal(500, Count(device, CounterType.A4).Total);
+            Assert.Equal(40, Count(device, CounterType.Letter).Total);
+        }
+
         [Theory]
         [InlineData("MFC-L8850CDW", typeof(MFCL8850CDW))]
         [InlineData("MFC-9460CDN", typeof(MFC_9460cdn))]

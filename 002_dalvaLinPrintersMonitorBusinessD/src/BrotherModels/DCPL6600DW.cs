@@ -104,7 +104,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                 // The do-while always increments first, so the first probe is row 1 and row 0 is
                 // never read.
                 index++;
-            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + index.ToString(), _printerDevice).ToString()));
+            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + index.ToString(), _printerDevice)?.ToString()));
 
             // Rows 1 to index-1 are the filled rows; if row 1 is already empty, index is 1 and the
             // loop does not run.

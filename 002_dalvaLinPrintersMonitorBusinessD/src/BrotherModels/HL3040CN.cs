@@ -116,7 +116,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             do
             {
                 totalOIDCounterPaperSize++;
-            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + totalOIDCounterPaperSize.ToString(), PrinterDevice).ToString()));
+            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + totalOIDCounterPaperSize.ToString(), PrinterDevice)?.ToString()));
 
             for (int i = 1; i < totalOIDCounterPaperSize; i++)
             {

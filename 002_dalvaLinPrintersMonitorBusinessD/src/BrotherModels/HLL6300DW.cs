@@ -64,7 +64,7 @@ public class HLL6300DW : BrotherStatistics
         do
         {
             count++;
-        } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + count, _printerDevice).ToString()));
+        } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + count, _printerDevice)?.ToString()));
 
         // Paper loop begin
         for (int i = 1; i < count; i++)

@@ -96,7 +96,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             int paperSizeTablePosition = 0;
             int tryParseOut = 0;
 
-            // Probes rows 1, 2, 3 and so on until a row returns an empty string. If rows 1 to 4
+            // Probes rows 1, 2, 3 and so on until a row is missing or empty. If rows 1 to 4
             // answer and row 5 is empty, the position ends at 5 and the loop below visits rows 1
             // to 4. A gap in the table stops the scan early, so any rows after the gap are never
             // read.
@@ -104,7 +104,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             {
                 paperSizeTablePosition += 1;
 
-            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + paperSizeTablePosition, this.PrinterDevice).ToString()));
+            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + paperSizeTablePosition, this.PrinterDevice)?.ToString()));
 
             //la tabela inicia no indice 1
             for (int indexPaperSize = 1; indexPaperSize < paperSizeTablePosition; indexPaperSize++)

@@ -102,7 +102,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             {
                 paperSizeTablePosition += 1;
 
-            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + paperSizeTablePosition, this.PrinterDevice).ToString()));
+            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + paperSizeTablePosition, this.PrinterDevice)?.ToString()));
 
             //tabela inicia no indice 1
             for (int indexPaperSize = 1; indexPaperSize < paperSizeTablePosition; indexPaperSize++)

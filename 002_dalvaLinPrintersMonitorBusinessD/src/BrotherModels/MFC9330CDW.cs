@@ -115,7 +115,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             {
                 contPaper++;
             }
-            while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(OidPaperSizeCode + contPaper.ToString(), this._printerDevice).ToString()));
+            while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(OidPaperSizeCode + contPaper.ToString(), this._printerDevice)?.ToString()));
 
             // Only indexes below contPaper are read, because the probe stopped at the first empty
             // row.

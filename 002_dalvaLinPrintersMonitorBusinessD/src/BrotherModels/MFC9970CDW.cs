@@ -200,7 +200,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             do
             {
                 nCountSizeTypes++;
-            } while (string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + nCountSizeTypes, PrinterDevice).ToString()) == false);
+            } while (string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + nCountSizeTypes, PrinterDevice)?.ToString()) == false);
 
             for (int ndeep = 1; ndeep < nCountSizeTypes; ndeep++)
             {

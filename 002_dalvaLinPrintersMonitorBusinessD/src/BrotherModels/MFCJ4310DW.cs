@@ -119,18 +119,22 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             scan.Total += SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.54.2.2.1.3.3", cj);
             Statistic.AddCounter(cj, scan);
 
+            // Rows 1 to 4 of column .3 hold the A3 and other-size pairs only where column .2 has no
+            // paper codes. Where it has them, those rows are paper sizes that the loop below books.
+            bool paperTableHasCodes = !string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2.1", cj)?.ToString());
+
             Counter A3 = new Counter(CounterType.A3);
             A3.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.3.1", cj);
             A3.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.3.2", cj);
             // Total is derived rather than read: mono 120 plus color 30 gives 150.
             A3.Total = A3.Mono + A3.Color;
-            Statistic.AddCounter(cj, A3);
+            if (!paperTableHasCodes) Statistic.AddCounter(cj, A3);
 
             Counter A3ouB4 = new Counter(CounterType.Other_Paper);
             A3ouB4.Mono = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.3.3", cj);
             A3ouB4.Color = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.3.4", cj);
             A3ouB4.Total = A3ouB4.Mono + A3ouB4.Color;
-            Statistic.AddCounter(cj, A3ouB4);
+            if (!paperTableHasCodes) Statistic.AddCounter(cj, A3ouB4);
 
             // papersize ends one past the last readable index; if index 1 is already empty, the
             // loop below never runs.
@@ -138,12 +142,12 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             
 
             int papercode = 0;
-            // Probe the paper-code column from index 1 upward until the device answers with an
-            // empty string, which marks the end of the table.
+            // Probe the paper-code column from index 1 upward until the device has no such row or
+            // answers with an empty string, which marks the end of the table.
             do
             {
                 papersize++;
-            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + papersize.ToString(), cj).ToString()));
+            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + papersize.ToString(), cj)?.ToString()));
 
             // Each row's code in column .2 selects the counter type, and the count comes from
             // column .3 at the same index.

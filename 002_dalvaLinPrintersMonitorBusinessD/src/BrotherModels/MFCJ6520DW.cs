@@ -103,7 +103,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             cOther.Total = cOther.Mono + cOther.Color;
             Statistic.AddCounter(cj, cOther);
 
-            // The loop probes the paper-name column (52.1.1.2.n) until it gets an empty reply.
+            // The loop probes the paper-name column (52.1.1.2.n) until a row is missing or empty.
             // Afterwards count is one past the last populated row, for example rows 1 to 5 answer,
             // row 6 is empty, so count = 6. At least one request is always sent.
             int count = 0;
@@ -111,7 +111,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             {
                 count = count + 1;
             }
-            while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + count.ToString(), cj).ToString()));
+            while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + count.ToString(), cj)?.ToString()));
 
             int paperType = 0;
             // Rows 1 to count-1 are walked again. Rows whose name does not parse as an integer, or

@@ -92,7 +92,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             do
             {
                 counterPaperSizeOID++;
-            } while (!String.IsNullOrEmpty(SnmpHelper.GetResponse($".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2.{counterPaperSizeOID}", printerDevice).ToString()));
+            } while (!String.IsNullOrEmpty(SnmpHelper.GetResponse($".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2.{counterPaperSizeOID}", printerDevice)?.ToString()));
 
             // The walk assumes the rows are contiguous from 1, so a gap stops the scan early. Each
             // row's size code is read again here, so every row costs a second request.

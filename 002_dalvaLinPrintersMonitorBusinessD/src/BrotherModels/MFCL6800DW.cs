@@ -182,7 +182,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             var itemsCount = 0;
             do {
                 itemsCount++;
-            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + itemsCount.ToString(), device).ToString()));
+            } while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + itemsCount.ToString(), device)?.ToString()));
 
             // The loop runs j from 1 to itemsCount - 1, which covers exactly the rows the probe
             // found. If no row answers, the loop body never runs.

@@ -87,7 +87,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
 			{
 				num++;
 			}
-			while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + num, this.printerDevice).ToString()) && !string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + num, this.printerDevice).ToString()));
+			while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + num, this.printerDevice)?.ToString()) && !string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + num, this.printerDevice)?.ToString()));
 			// Only indices before the first empty one are read. The size code comes from
 			// ...52.1.1.2.i and the count from ...52.1.1.3.i at the same index.
 			for (int i = 1; i < num; i++)

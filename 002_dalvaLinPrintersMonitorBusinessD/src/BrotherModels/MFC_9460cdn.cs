@@ -71,7 +71,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
 			{
 				total++;
 			}
-			while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + total.ToString(), pd).ToString()));
+			while (!string.IsNullOrEmpty(SnmpHelper.GetResponse(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.1.1.2." + total.ToString(), pd)?.ToString()));
 
 			// Indexes run from 1 to total - 1, matching the filled entries found above.
 			for (int i = 1; i < total; i++)
