@@ -74,11 +74,21 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.Equal(4321, Count(device, CounterType.General).Total);
             Assert.Equal((3000, 1800, 1200), Count(device, CounterType.Print));
             Assert.Equal((1050, 900, 150), Count(device, CounterType.Copy));
-            Assert.Equal(150, Count(device, CounterType.FaxReceived).Total);
+            Assert.Equal(60, Count(device, CounterType.FaxReceived).Total);
             Assert.Equal(77, Count(device, CounterType.Scan).Total);
             Assert.Equal(
                 new[] { "Toner/Ink Black Ink 50", "Toner/Ink Cyan Ink 25", "Toner/Ink Magenta Ink 75", "Toner/Ink Yellow Ink 10" },
                 device.SuppliesList.Select(s => s.Description + " " + s.Type + " " + s.StatusRemain));
+        }
+
+        [Fact]
+        public void HL3040CN_splits_the_fallback_total_when_the_general_counter_reads_zero()
+        {
+            PrinterDevice device = SimulatedPrinters.Device("brother-hl3040cn");
+            device.IsColor = true;
+            new HL3040CN(device).LoadCountersList();
+
+            Assert.Equal((900, 700, 200), Count(device, CounterType.Print));
         }
 
         [Fact]

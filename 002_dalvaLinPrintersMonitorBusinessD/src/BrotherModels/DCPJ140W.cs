@@ -67,9 +67,9 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             Statistic.AddCounter(cj, counter_print);
 
             var counter_fax = new Counter(CounterType.FaxReceived);
-            // Index 2 is read both as the fax received total and as the copy color part, so the
-            // same value feeds two counters.
-            counter_fax.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.2", cj);
+            // Index 7 is the fax received total, as in the other Brother models; index 2 is the
+            // copy color part read below.
+            counter_fax.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.21.1.3.7", cj);
             Statistic.AddCounter(cj, counter_fax);
 
             var counter_copy = new Counter(CounterType.Copy);

@@ -64,6 +64,13 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
             // split it between colour and mono.
             CounterPrint.Total = SnmpHelper.GetResponseInt32(OidGeneral, PrinterDevice);
 
+            // When the general OID yields zero or less, a second counter table supplies the total,
+            // before the hex records below split it.
+            if (CounterPrint.Total <= 0)
+            {
+                CounterPrint.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.31.1.3.1", PrinterDevice);
+            }
+
             if (!string.IsNullOrEmpty(responseBytesPrint.ToString()))
             {
                 // The record list is parsed with spaces first and with dashes when fewer than two
@@ -91,13 +98,6 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Broth
                         CounterPrint.Color = CounterPrint.Total - CounterPrint.Mono;
                     }
                 }
-            }
-
-            // When the general OID yields zero or less, a second counter table supplies the total.
-            // The mono/colour split worked out above is left as it is.
-            if (CounterPrint.Total <= 0)
-            {
-                CounterPrint.Total = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.52.31.1.3.1", PrinterDevice);
             }
 
             // On a non-colour device all printed pages count as mono, and any split derived from
