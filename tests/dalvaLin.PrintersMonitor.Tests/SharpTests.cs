@@ -50,7 +50,7 @@ namespace dalvaLin.PrintersMonitor.Tests
             reader.LoadCountersList();
 
             // Print and copy have no total row, so their totals are mono plus colour; the
-            // "Staple Count" row matches no counter and is left out.
+            // "Staple Count" and "Three Color Total Count" rows match no counter and are left out.
             Assert.Equal(new[]
             {
                 (CounterType.General, 11325, 0, 0),

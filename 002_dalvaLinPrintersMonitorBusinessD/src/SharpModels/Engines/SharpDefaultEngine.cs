@@ -125,7 +125,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Sharp
                         break;
                     case "full color copy count":
                     case "single color copy count":
-                    case "three color total count":
+                    case "three color copy count":
                     case "two color copy count":
                         copyCounter.Color += Convert.ToInt32(SnmpHelper.GetResponse($".1.3.6.1.4.1.2385.1.1.19.2.1.3{counter.Value}", cj));
                         break;
