@@ -12,7 +12,8 @@ namespace dalvaLin.PrintersMonitor.Tests
     /// <summary>
     /// Xerox and FujiFilm printers through Statistic's factory: xerox-workcentre7970,
     /// xerox-phaser5550dn (a supply description that is not ASCII comes as an OctetString),
-    /// xerox-colorqube8580dn and fuji-apeosc3570.
+    /// xerox-colorqube8580dn and fuji-apeosc3570; and xerox-phaser6180mfp (tests/printers), read
+    /// by its own class.
     /// </summary>
     public class XeroxTests
     {
@@ -88,6 +89,15 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.Equal((88000, 88000, 0), Values(Find(device, CounterType.Print)));
             Assert.Equal(4000, Find(device, CounterType.Large).Total);
             Assert.Equal((20000, 20000, 0), Values(Find(device, CounterType.Duplex)));
+        }
+
+        [Fact]
+        public void Phaser6180MFP_D_reads_fax_received_from_the_value_column()
+        {
+            PrinterDevice device = SimulatedPrinters.Device("xerox-phaser6180mfp");
+            new XeroxPhaser6180MFP_D(device).LoadCountersList();
+
+            Assert.Equal(35, Find(device, CounterType.FaxReceived).Total);
         }
 
         [Fact]

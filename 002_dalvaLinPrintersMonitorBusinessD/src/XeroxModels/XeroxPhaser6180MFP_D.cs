@@ -51,8 +51,7 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Xerox
 
 			// FaxReceived
 			Counter counterFaxReceived = new Counter( CounterType.FaxReceived );
-			// Unlike the other reads, this OID uses column 8 rather than 6.
-			counterFaxReceived.Total = SnmpHelper.GetResponseInt32( ".1.3.6.1.4.1.253.8.53.13.2.1.8.104.20.14", cj );
+			counterFaxReceived.Total = SnmpHelper.GetResponseInt32( ".1.3.6.1.4.1.253.8.53.13.2.1.6.104.20.14", cj );
 
 			Statistic.AddCounter( cj, counterFaxReceived );
 
