@@ -90,6 +90,17 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.Equal(45, Count(device, CounterType.Scan).Total);
         }
 
+        [Fact]
+        public void MC780_gives_each_of_its_added_supplies_its_own_control_id()
+        {
+            PrinterDevice device = SimulatedPrinters.Device("oki-mb780");
+            new MC780(device).LoadSuppliesList();
+
+            List<string> ids = device.SuppliesList.Select(s => s.ClientControlID).ToList();
+            Assert.Contains("Fuser Unit OKI DATA CORP", device.SuppliesList.Select(s => s.Description));
+            Assert.Equal(ids.Distinct(), ids);
+        }
+
         [Theory]
         [InlineData("MC780", typeof(MC780))]
         [InlineData("MB780", typeof(OKIMB780))]

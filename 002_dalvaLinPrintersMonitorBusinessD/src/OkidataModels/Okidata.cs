@@ -121,7 +121,8 @@ namespace dalvaLin.PrintersMonitor.Business.DeviceStatistics.Manufacturers.Okida
 
             suprimento = new Supply(SupplyType.Fuser);
             suprimento.Description = "Fuser Unit OKI DATA CORP";
-            suprimento.ClientControlID = ".1.3.6.1.2.1.43.11.1.1.6.1.9";
+            // The belt holds .9 and the waste toner box .10, so the fuser takes .11.
+            suprimento.ClientControlID = ".1.3.6.1.2.1.43.11.1.1.6.1.11";
             suprimento.ColorantValue = "NoApply";
             suprimento.MaxCapacity = SnmpHelper.GetResponseInt32(".1.3.6.1.4.1.2001.1.1.1.1.100.6.1.1.4.1", cj);
             suprimento.Unit = 7;
