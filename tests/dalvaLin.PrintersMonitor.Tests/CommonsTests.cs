@@ -1,4 +1,5 @@
 using System.Reflection;
+using dalvaLin.PrintersMonitor.Business.Commons.Counters;
 using dalvaLin.PrintersMonitor.Business.Commons.Events;
 using dalvaLin.PrintersMonitor.Business.Commons.Supplies;
 using dalvaLin.PrintersMonitor.Business.Events.HtmlHelpers;
@@ -7,7 +8,8 @@ using Xunit;
 namespace dalvaLin.PrintersMonitor.Tests
 {
     /// <summary>
-    /// The rules of the library's core types: discard rules, events, supply readings and supplies.
+    /// The rules of the library's core types: discard rules, events, supply readings, supplies and
+    /// counter types.
     /// </summary>
     public class CommonsTests
     {
@@ -80,6 +82,14 @@ namespace dalvaLin.PrintersMonitor.Tests
             Assert.True(byType.AreThereDifs(Reading(Historic("", "black", 3, 49), Historic("", "NoApply", 9, 80, "Drum"), Historic("", "NoApply", 9, 70, "Belt"))));
             Assert.True(byType.AreThereDifs(Reading(Historic("", "black", 5, 50), Historic("", "NoApply", 9, 80, "Drum"), Historic("", "NoApply", 9, 70, "Belt"))));
             Assert.False(Reading().AreThereDifs(Reading()));
+        }
+
+        [Fact]
+        public void Counter_types_each_have_a_number_of_their_own()
+        {
+            CounterType[] types = Enum.GetValues<CounterType>();
+
+            Assert.Equal(types.Length, types.Distinct().Count());
         }
 
         [Fact]

@@ -2744,11 +2744,11 @@ public enum CounterType
     eISOandJISA3W = 2283,
 
     /// <summary>
-    /// This value equals eISOandJISA3W, since both are 2283. The members after it stay one apart
-    /// from each other but are one lower than their position in the list suggests: eISOandJISA5W is
-    /// 2284 and eUSLetterW is 2287.
+    /// This takes 2453, the first value after the last member, so it no longer shares 2283 with
+    /// eISOandJISA3W. The members after it keep their values: eISOandJISA5W is 2284 and
+    /// eUSLetterW is 2287.
     /// </summary>
-    eISOandJISA4W = 2283,
+    eISOandJISA4W = 2453,
 
     eISOandJISA5W = 2284,
 
@@ -2760,8 +2760,7 @@ public enum CounterType
 
 
     /// <summary>
-    /// FaxIncorporated takes 2288, right after eUSLetterW (2287), so the shared value 2283 above
-    /// does not shift any later code.
+    /// FaxIncorporated takes 2288, right after eUSLetterW (2287).
     /// </summary>
     FaxIncorporated = 2288,
 
@@ -3109,8 +3108,8 @@ public enum CounterType
     Total_All_Papers = 2451,
 
     /// <summary>
-    /// TotalByColor is the highest value defined, 2452. Enum.Parse and a cast from int both accept
-    /// numbers that have no member, so a value read from storage must be checked with
+    /// TotalByColor is 2452; only eISOandJISA4W (2453) is higher. Enum.Parse and a cast from int
+    /// both accept numbers that have no member, so a value read from storage must be checked with
     /// Enum.IsDefined before it is treated as a known counter.
     /// </summary>
     TotalByColor = 2452
